@@ -67,32 +67,32 @@ internal class ComponentSettings
 	// Enums
 	public enum PositionMode : int
 		{
-		Value0=0,
-		Value1=1,
-		Value2=2
+		line1=0,
+		line2=1,
+		line3=2
 		}
 	public enum ReferenceMode : int
 		{
-		Value0=0,
-		Value1=1,
-		Value2=2,
-		Value3=3
+		unknown=0,
+		line1=1,
+		line2=2,
+		line3=3
 		}
 	public enum OffsetMode : int
 		{
-		Value0=0,
-		Value1=1,
-		Value2=2,
-		Value3=3,
-		Value4=4
+		optype0=0,
+		optype1=1,
+		optype2=2,
+		optype3=3,
+		optype4=4
 		}
 	public enum AlignmentMode : int
 		{
-		Value0=0,
-		Value1=1,
-		Value2=2,
-		Value3=3,
-		Value4=4
+		optype0=0,
+		optype1=1,
+		optype2=2,
+		optype3=3,
+		optype4=4
 		}
 	
 	// Properties
@@ -101,12 +101,12 @@ internal class ComponentSettings
 		get
 			{
 			// The stored code maps to the matching enum member, and any unmatched code returns
-			// Value0.
+			// line1.
 			if (this.positionKind == 1)
-				return PositionMode.Value1;
+				return PositionMode.line2;
 			if (this.positionKind == 2)
-				return PositionMode.Value2;
-			return PositionMode.Value0;
+				return PositionMode.line3;
+			return PositionMode.line1;
 			}
 		}
 	public ReferenceMode ReferenceKind
@@ -114,12 +114,12 @@ internal class ComponentSettings
 		get
 			{
 			if (this.referenceKind == 1)
-				return ReferenceMode.Value1;
+				return ReferenceMode.line1;
 			if (this.referenceKind == 2)
-				return ReferenceMode.Value2;
+				return ReferenceMode.line2;
 			if (this.referenceKind == 3)
-				return ReferenceMode.Value3;
-			return ReferenceMode.Value0;
+				return ReferenceMode.line3;
+			return ReferenceMode.unknown;
 			}
 		}
 	public int LabelIndex
@@ -162,14 +162,14 @@ internal class ComponentSettings
 		get
 			{
 			if (this.offsetKind == 1)
-				return OffsetMode.Value1;
+				return OffsetMode.optype1;
 			if (this.offsetKind == 2)
-				return OffsetMode.Value2;
+				return OffsetMode.optype2;
 			if (this.offsetKind == 3)
-				return OffsetMode.Value3;
+				return OffsetMode.optype3;
 			if (this.offsetKind == 4)
-				return OffsetMode.Value4;
-			return OffsetMode.Value0;
+				return OffsetMode.optype4;
+			return OffsetMode.optype0;
 			}
 		}
 	public AlignmentMode AlignmentKind
@@ -177,14 +177,14 @@ internal class ComponentSettings
 		get
 			{
 			if (this.alignmentKind == 1)
-				return AlignmentMode.Value1;
+				return AlignmentMode.optype1;
 			if (this.alignmentKind == 2)
-				return AlignmentMode.Value2;
+				return AlignmentMode.optype2;
 			if (this.alignmentKind == 3)
-				return AlignmentMode.Value3;
+				return AlignmentMode.optype3;
 			if (this.alignmentKind == 4)
-				return AlignmentMode.Value4;
-			return AlignmentMode.Value0;
+				return AlignmentMode.optype4;
+			return AlignmentMode.optype0;
 			}
 		}
 	}

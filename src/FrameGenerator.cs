@@ -1239,7 +1239,7 @@ class FrameGenerator
     }
 
     /// <summary>
-    /// Ten member label settings and nine plate label settings, stored in the order of their
+    /// Ten member label settings and ten plate label settings, stored in the order of their
     /// numbered data fields.
     /// </summary>
     private void LoadComponents(StructuresData data)
@@ -1282,6 +1282,8 @@ class FrameGenerator
             , data.StartNumberP8, this.plugin));
         this.plateComponents.Add(new LabelSettings(data.ClassP9, data.CommentP9, data.MaterialP9, data.NameP9, data.PrefixP9, data.ProfileP9
             , data.StartNumberP9, this.plugin));
+        this.plateComponents.Add(new LabelSettings(data.ClassP10, data.CommentP10, data.MaterialP10, data.NameP10, data.PrefixP10, data.ProfileP10
+            , data.StartNumberP10, this.plugin));
     }
 
     private void LoadMembers(StructuresData data)

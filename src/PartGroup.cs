@@ -258,9 +258,6 @@ class PartGroup
         double num1 = Geo.GetDistanceBeetveenTwoPoints3D(corner1, corner4);
         Point centerPoint3D = Geo.GetCenterPoint3D(corner1, corner2);
         centerPoint3D.Y = centerPoint3D.Y + num1 / 4;
-        // This point is lifted by num a second time, so it sits 2*num above the corner plane while
-        // the points derived from point6, centerPoint3D1 and point9 stay at num.
-        centerPoint3D.Z = centerPoint3D.Z + num;
         Point point2 = new Point(centerPoint3D);
         point2.X = point2.X - distanceBeetveenTwoPoints3D / 10;
         point2.Y = point2.Y + num1 / 5;

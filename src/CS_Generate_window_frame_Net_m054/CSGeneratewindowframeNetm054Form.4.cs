@@ -5,7 +5,6 @@ using System.Drawing;
 using Tekla.Structures.Model;
 using Tekla.Structures.Plugins;
 using T3D=Tekla.Structures.Geometry3d;
-using Tekla.Structures.Datatype;
 using Tekla.Structures.Dialog.UIControls;
 using Tekla.Structures.Catalogs;
 
@@ -160,27 +159,27 @@ namespace CS_Generate_window_frame_Net_m054
                                                 {
                                                         continue;
                                                 }
-                                                if (symbol == TextLookup.bsu(21707))
+                                                if (symbol == StringTable.bsu(21707))
                                                 {
                                                         height = profileItemParameter.Value;
                                                 }
-                                                else if (symbol == TextLookup.bsu(21701))
+                                                else if (symbol == StringTable.bsu(21701))
                                                 {
                                                         width = profileItemParameter.Value;
                                                 }
-                                                else if (symbol == TextLookup.bsu(21703) || symbol == TextLookup.bsu(21697))
+                                                else if (symbol == StringTable.bsu(21703) || symbol == StringTable.bsu(21697))
                                                 {
                                                         thickness1 = profileItemParameter.Value;
                                                 }
-                                                else if (symbol == TextLookup.bsu(21698) || symbol == TextLookup.bsu(21724))
+                                                else if (symbol == StringTable.bsu(21698) || symbol == StringTable.bsu(21724))
                                                 {
                                                         thickness2 = profileItemParameter.Value;
                                                 }
-                                                else if (symbol == TextLookup.bsu(21721))
+                                                else if (symbol == StringTable.bsu(21721))
                                                 {
                                                         additional1 = profileItemParameter.Value;
                                                 }
-                                                else if (symbol == TextLookup.bsu(21722))
+                                                else if (symbol == StringTable.bsu(21722))
                                                 {
                                                         additional2 = profileItemParameter.Value;
                                                 }
@@ -256,27 +255,27 @@ namespace CS_Generate_window_frame_Net_m054
                                                 {
                                                         continue;
                                                 }
-                                                if (symbol == TextLookup.bsu(21707))
+                                                if (symbol == StringTable.bsu(21707))
                                                 {
                                                         height = profileItemParameter.Value;
                                                 }
-                                                else if (symbol == TextLookup.bsu(21701))
+                                                else if (symbol == StringTable.bsu(21701))
                                                 {
                                                         width = profileItemParameter.Value;
                                                 }
-                                                else if (symbol == TextLookup.bsu(21703) || symbol == TextLookup.bsu(21697))
+                                                else if (symbol == StringTable.bsu(21703) || symbol == StringTable.bsu(21697))
                                                 {
                                                         thickness1 = profileItemParameter.Value;
                                                 }
-                                                else if (symbol == TextLookup.bsu(21698) || symbol == TextLookup.bsu(21724))
+                                                else if (symbol == StringTable.bsu(21698) || symbol == StringTable.bsu(21724))
                                                 {
                                                         thickness2 = profileItemParameter.Value;
                                                 }
-                                                else if (symbol == TextLookup.bsu(21721))
+                                                else if (symbol == StringTable.bsu(21721))
                                                 {
                                                         additional1 = profileItemParameter.Value;
                                                 }
-                                                else if (symbol == TextLookup.bsu(21722))
+                                                else if (symbol == StringTable.bsu(21722))
                                                 {
                                                         additional2 = profileItemParameter.Value;
                                                 }
@@ -296,32 +295,32 @@ namespace CS_Generate_window_frame_Net_m054
                                                         {
                                                                 continue;
                                                         }
-                                                        if (symbol == TextLookup.bsu(21707))
+                                                        if (symbol == StringTable.bsu(21707))
                                                         {
                                                                 height = profileItemParameter2.Value;
                                                         }
-                                                        else if (symbol == TextLookup.bsu(21719))
+                                                        else if (symbol == StringTable.bsu(21719))
                                                         {
                                                                 height = profileItemParameter2.Value;
                                                                 width = profileItemParameter2.Value;
                                                         }
-                                                        else if (symbol == TextLookup.bsu(21701))
+                                                        else if (symbol == StringTable.bsu(21701))
                                                         {
                                                                 width = profileItemParameter2.Value;
                                                         }
-                                                        else if (symbol == TextLookup.bsu(21703) || symbol == TextLookup.bsu(21697))
+                                                        else if (symbol == StringTable.bsu(21703) || symbol == StringTable.bsu(21697))
                                                         {
                                                                 thickness1 = profileItemParameter2.Value;
                                                         }
-                                                        else if (symbol == TextLookup.bsu(21698) || symbol == TextLookup.bsu(21724))
+                                                        else if (symbol == StringTable.bsu(21698) || symbol == StringTable.bsu(21724))
                                                         {
                                                                 thickness2 = profileItemParameter2.Value;
                                                         }
-                                                        else if (symbol == TextLookup.bsu(21721))
+                                                        else if (symbol == StringTable.bsu(21721))
                                                         {
                                                                 additional1 = profileItemParameter2.Value;
                                                         }
-                                                        else if (symbol == TextLookup.bsu(21722))
+                                                        else if (symbol == StringTable.bsu(21722))
                                                         {
                                                                 additional2 = profileItemParameter2.Value;
                                                         }

@@ -10,7 +10,6 @@ using Tekla.Structures.Plugins;
 
 using cs_net_lib;
 using cs_net_lib.PolygonOperation;
-using cs_net_lib.SmartPart;
 namespace CS_Generate_window_frame_Net_m054
 {
     [Tekla.Structures.Plugins.PluginUserInterface("CS_Generate_window_frame_Net_m054.CSGeneratewindowframeNetm054Form")]
@@ -118,38 +117,38 @@ namespace CS_Generate_window_frame_Net_m054
                     {
                         switch (_main_form.ValidationCode)
                         {
-                            case FrameGenerator.ValidationCode2.NOPRESSED:
-                                Operation.DisplayPrompt(_localization.GetText(TextLookup.bsu(21572)));
+                            case FrameGenerator.ValidationCode2.None:
+                                Operation.DisplayPrompt(_localization.GetText(StringTable.bsu(21572)));
                                 break;
-                            case FrameGenerator.ValidationCode2.PRESSED:
-                                Operation.DisplayPrompt(_localization.GetText(TextLookup.bsu(21513)));
+                            case FrameGenerator.ValidationCode2.FirstRowInvalid:
+                                Operation.DisplayPrompt(_localization.GetText(StringTable.bsu(21513)));
                                 break;
-                            case FrameGenerator.ValidationCode2.ERR_POST:
-                                Operation.DisplayPrompt(_localization.GetText(TextLookup.bsu(21990)));
+                            case FrameGenerator.ValidationCode2.SecondRowInvalid:
+                                Operation.DisplayPrompt(_localization.GetText(StringTable.bsu(21990)));
                                 break;
-                            case FrameGenerator.ValidationCode2.ERR_LIBRA:
-                                Operation.DisplayPrompt(_localization.GetText(TextLookup.bsu(21974)));
+                            case FrameGenerator.ValidationCode2.ThirdRowInvalid:
+                                Operation.DisplayPrompt(_localization.GetText(StringTable.bsu(21974)));
                                 break;
-                            case FrameGenerator.ValidationCode2.ERR_NULLLIST:
-                                Operation.DisplayPrompt(_localization.GetText(TextLookup.bsu(21894)));
+                            case FrameGenerator.ValidationCode2.FirstColumnInvalid:
+                                Operation.DisplayPrompt(_localization.GetText(StringTable.bsu(21894)));
                                 break;
-                            case FrameGenerator.ValidationCode2.ERR_LIBRA_CORRECT:
-                                Operation.DisplayPrompt(_localization.GetText(TextLookup.bsu(21828)));
+                            case FrameGenerator.ValidationCode2.SecondColumnInvalid:
+                                Operation.DisplayPrompt(_localization.GetText(StringTable.bsu(21828)));
                                 break;
-                            case FrameGenerator.ValidationCode2.ERR_LIBRA_LENGTH:
-                                Operation.DisplayPrompt(_localization.GetText(TextLookup.bsu(21766)));
+                            case FrameGenerator.ValidationCode2.SideRowsInvalid:
+                                Operation.DisplayPrompt(_localization.GetText(StringTable.bsu(21766)));
                                 break;
-                            case FrameGenerator.ValidationCode2.ERR_LIBRA_NULL_LENGTH:
-                                Operation.DisplayPrompt(_localization.GetText(TextLookup.bsu(22264)));
+                            case FrameGenerator.ValidationCode2.SideColumnsInvalid:
+                                Operation.DisplayPrompt(_localization.GetText(StringTable.bsu(22264)));
                                 break;
-                            case FrameGenerator.ValidationCode2.ERR_INPUT:
-                                Operation.DisplayPrompt(_localization.GetText(TextLookup.bsu(22182)));
+                            case FrameGenerator.ValidationCode2.FaceCountMismatch:
+                                Operation.DisplayPrompt(_localization.GetText(StringTable.bsu(22182)));
                                 break;
-                            case FrameGenerator.ValidationCode2.ERR_OFFSET:
-                                Operation.DisplayPrompt(_localization.GetText(TextLookup.bsu(22124)));
+                            case FrameGenerator.ValidationCode2.ColumnsOrderInvalid:
+                                Operation.DisplayPrompt(_localization.GetText(StringTable.bsu(22124)));
                                 break;
-                            case FrameGenerator.ValidationCode2.ERR_MINUS_VALUE:
-                                Operation.DisplayPrompt(_localization.GetText(TextLookup.bsu(22110)));
+                            case FrameGenerator.ValidationCode2.ColumnTwoInvalid:
+                                Operation.DisplayPrompt(_localization.GetText(StringTable.bsu(22110)));
                                 break;
                             default:
                                 break;
@@ -411,13 +410,13 @@ namespace CS_Generate_window_frame_Net_m054
             {
                 _assembly.AssemblyNumber.Prefix = _main_form.Prefix;
                 _assembly.AssemblyNumber.StartNumber = _main_form.StartNumber;
-                if (_main_form.NameType == FrameGenerator.NameType2.NOPREFIX)
+                if (_main_form.NameType == FrameGenerator.NameType2.NameNone)
                 {
                     // Take Prefix "W" and Description "Frame". NOPREFIX gives "Frame_W", and
                     // PREFIXFIRST gives "W_Frame".
                     _assembly.Name = _main_form.Description + "_" + _main_form.Prefix;
                 }
-                else if (_main_form.NameType == FrameGenerator.NameType2.PREFIXFIRST)
+                else if (_main_form.NameType == FrameGenerator.NameType2.NameSimple)
                 {
                     // A prefix that already ends in "_" gets no second underscore, so "W_" gives
                     // "W_Frame" and not "W__Frame".
@@ -469,14 +468,14 @@ namespace CS_Generate_window_frame_Net_m054
                 {
                     // A reversed segment whose Source is COLUMN breaks the run at its start, so a
                     // 7 run splits into 4 and 3.
-                    if (_main_form.HorizontalGrid[1, size_no].IsReversed && _main_form.HorizontalGrid[1, size_no].Source == FrameGenerator.SegmentKind.COLUMN)
+                    if (_main_form.HorizontalGrid[1, size_no].IsReversed && _main_form.HorizontalGrid[1, size_no].Source == FrameGenerator.SegmentKind.Standard)
                     {
                         _beams[0] = 4;
                         _beams[1] = 3;
                     }
                 }
                 //
-                if ((size_no == 1 || size_no == 2) && (_main_form.HorizontalGrid[2, size_no].IsReversed && _main_form.HorizontalGrid[2, size_no].Source == FrameGenerator.SegmentKind.COLUMN))
+                if ((size_no == 1 || size_no == 2) && (_main_form.HorizontalGrid[2, size_no].IsReversed && _main_form.HorizontalGrid[2, size_no].Source == FrameGenerator.SegmentKind.Standard))
                 {
                     // If segment 2 also breaks the run, a 7 becomes 6 plus 1, and an already split
                     // 4 + 3 becomes 4 + 2 + 1, with one beam per segment.
@@ -497,7 +496,7 @@ namespace CS_Generate_window_frame_Net_m054
             {
                 _beams[0] = 6;
                 //
-                if ((size_no == 1 || size_no == 2) && (_main_form.HorizontalGrid[1, size_no].IsReversed && _main_form.HorizontalGrid[1, size_no].Source == FrameGenerator.SegmentKind.COLUMN))
+                if ((size_no == 1 || size_no == 2) && (_main_form.HorizontalGrid[1, size_no].IsReversed && _main_form.HorizontalGrid[1, size_no].Source == FrameGenerator.SegmentKind.Standard))
                 {
                     _beams[0] = 4;
                     _beams[1] = 2;
@@ -514,7 +513,7 @@ namespace CS_Generate_window_frame_Net_m054
             {
                 _beams[0] = 3;
                 //
-                if ((size_no == 1 || size_no == 2) && (_main_form.HorizontalGrid[2, size_no].IsReversed && _main_form.HorizontalGrid[2, size_no].Source == FrameGenerator.SegmentKind.COLUMN))
+                if ((size_no == 1 || size_no == 2) && (_main_form.HorizontalGrid[2, size_no].IsReversed && _main_form.HorizontalGrid[2, size_no].Source == FrameGenerator.SegmentKind.Standard))
                 {
                     _beams[0] = 2;
                     _beams[1] = 1;
@@ -980,14 +979,14 @@ namespace CS_Generate_window_frame_Net_m054
                 //
                 if (size_no == 1 || size_no == 2)
                 {
-                    if (_main_form.VerticalGrid[size_no , 0].IsReversed && _main_form.VerticalGrid[size_no, 0].Source == FrameGenerator.SegmentKind.ROW)
+                    if (_main_form.VerticalGrid[size_no , 0].IsReversed && _main_form.VerticalGrid[size_no, 0].Source == FrameGenerator.SegmentKind.Split)
                     {
                         _beams[0] = 4;
                         _beams[1] = 3;
                     }
                 }
                 //
-                if ((size_no == 1 || size_no == 2) && ( _main_form.VerticalGrid[size_no, 1].IsReversed && _main_form.VerticalGrid[size_no, 1].Source == FrameGenerator.SegmentKind.ROW )  )
+                if ((size_no == 1 || size_no == 2) && ( _main_form.VerticalGrid[size_no, 1].IsReversed && _main_form.VerticalGrid[size_no, 1].Source == FrameGenerator.SegmentKind.Split )  )
                 {
                     if (_beams[0] == 7)
                     {
@@ -1006,7 +1005,7 @@ namespace CS_Generate_window_frame_Net_m054
             {
                 _beams[0] = 6;
                 //
-                if ((size_no == 1 || size_no == 2) && (_main_form.VerticalGrid[size_no, 0].IsReversed && _main_form.VerticalGrid[size_no, 0].Source == FrameGenerator.SegmentKind.ROW))
+                if ((size_no == 1 || size_no == 2) && (_main_form.VerticalGrid[size_no, 0].IsReversed && _main_form.VerticalGrid[size_no, 0].Source == FrameGenerator.SegmentKind.Split))
                 {
                     _beams[0] = 4;
                     _beams[1] = 2;
@@ -1021,7 +1020,7 @@ namespace CS_Generate_window_frame_Net_m054
             {
                 _beams[0] = 3;
                 //
-                if ((size_no == 1 || size_no == 2) && (_main_form.VerticalGrid[size_no, 1].IsReversed && _main_form.VerticalGrid[size_no, 1].Source == FrameGenerator.SegmentKind.ROW))
+                if ((size_no == 1 || size_no == 2) && (_main_form.VerticalGrid[size_no, 1].IsReversed && _main_form.VerticalGrid[size_no, 1].Source == FrameGenerator.SegmentKind.Split))
                 {
                     _beams[0] = 2;
                     _beams[1] = 1;
@@ -1341,13 +1340,13 @@ namespace CS_Generate_window_frame_Net_m054
                     _columns[0] = 7;
                     if (_loop1 == 1 || _loop1 == 2)
                     {
-                        if (_main_form.HorizontalGrid[1, _loop1].IsReversed && _main_form.HorizontalGrid[1, _loop1].Source == FrameGenerator.SegmentKind.COLUMN)
+                        if (_main_form.HorizontalGrid[1, _loop1].IsReversed && _main_form.HorizontalGrid[1, _loop1].Source == FrameGenerator.SegmentKind.Standard)
                         {
                             _columns[0] = 4;
                             _columns[1] = 3;
                         }
                     }
-                    if ((_loop1 == 1 || _loop1 == 2) && (_main_form.HorizontalGrid[2, _loop1].IsReversed && _main_form.HorizontalGrid[2, _loop1].Source == FrameGenerator.SegmentKind.COLUMN))
+                    if ((_loop1 == 1 || _loop1 == 2) && (_main_form.HorizontalGrid[2, _loop1].IsReversed && _main_form.HorizontalGrid[2, _loop1].Source == FrameGenerator.SegmentKind.Standard))
                     {
                         if (_columns[0] == 7)
                         {
@@ -1364,7 +1363,7 @@ namespace CS_Generate_window_frame_Net_m054
                 else if (_main_form.HorizontalGrid[0, _loop1].IsActive && _main_form.HorizontalGrid[1, _loop1].IsActive)
                 {
                     _columns[0] = 6;
-                    if ((_loop1 == 1 || _loop1 == 2) && (_main_form.HorizontalGrid[1, _loop1].IsReversed && _main_form.HorizontalGrid[1, _loop1].Source == FrameGenerator.SegmentKind.COLUMN))
+                    if ((_loop1 == 1 || _loop1 == 2) && (_main_form.HorizontalGrid[1, _loop1].IsReversed && _main_form.HorizontalGrid[1, _loop1].Source == FrameGenerator.SegmentKind.Standard))
                     {
                         _columns[0] = 4;
                         _columns[1] = 2;
@@ -1378,7 +1377,7 @@ namespace CS_Generate_window_frame_Net_m054
                 else if (_main_form.HorizontalGrid[1, _loop1].IsActive && _main_form.HorizontalGrid[2, _loop1].IsActive)
                 {
                     _columns[0] = 3;
-                    if ((_loop1 == 1 || _loop1 == 2) && (_main_form.HorizontalGrid[2, _loop1].IsReversed && _main_form.HorizontalGrid[2, _loop1].Source == FrameGenerator.SegmentKind.COLUMN))
+                    if ((_loop1 == 1 || _loop1 == 2) && (_main_form.HorizontalGrid[2, _loop1].IsReversed && _main_form.HorizontalGrid[2, _loop1].Source == FrameGenerator.SegmentKind.Standard))
                     {
                         _columns[0] = 2;
                         _columns[1] = 1;
@@ -1430,13 +1429,13 @@ namespace CS_Generate_window_frame_Net_m054
                     _columns[0] = 7;
                     if (_loop2 == 1 || _loop2 == 2)
                     {
-                        if (_main_form.VerticalGrid[_loop2, 0].IsReversed && _main_form.VerticalGrid[_loop2, 0].Source == FrameGenerator.SegmentKind.ROW)
+                        if (_main_form.VerticalGrid[_loop2, 0].IsReversed && _main_form.VerticalGrid[_loop2, 0].Source == FrameGenerator.SegmentKind.Split)
                         {
                             _columns[0] = 4;
                             _columns[1] = 3;
                         }
                     }
-                    if ((_loop2 == 1 || _loop2 == 2) && (_main_form.VerticalGrid[_loop2, 1].IsReversed && _main_form.VerticalGrid[_loop2, 1].Source == FrameGenerator.SegmentKind.ROW))
+                    if ((_loop2 == 1 || _loop2 == 2) && (_main_form.VerticalGrid[_loop2, 1].IsReversed && _main_form.VerticalGrid[_loop2, 1].Source == FrameGenerator.SegmentKind.Split))
                     {
                         if (_columns[0] == 7)
                         {
@@ -1453,7 +1452,7 @@ namespace CS_Generate_window_frame_Net_m054
                 else if (_main_form.VerticalGrid[_loop2, 0].IsActive && _main_form.VerticalGrid[_loop2, 1].IsActive)
                 {
                     _columns[0] = 6;
-                    if ((_loop2 == 1 || _loop2 == 2) && (_main_form.VerticalGrid[_loop2, 0].IsReversed && _main_form.VerticalGrid[_loop2, 0].Source == FrameGenerator.SegmentKind.ROW))
+                    if ((_loop2 == 1 || _loop2 == 2) && (_main_form.VerticalGrid[_loop2, 0].IsReversed && _main_form.VerticalGrid[_loop2, 0].Source == FrameGenerator.SegmentKind.Split))
                     {
                         _columns[0] = 4;
                         _columns[1] = 2;
@@ -1467,7 +1466,7 @@ namespace CS_Generate_window_frame_Net_m054
                 else if (_main_form.VerticalGrid[_loop2, 1].IsActive && _main_form.VerticalGrid[_loop2, 2].IsActive)
                 {
                     _columns[0] = 3;
-                    if ((_loop2 == 1 || _loop2 == 2) && (_main_form.VerticalGrid[_loop2, 1].IsReversed && _main_form.VerticalGrid[_loop2, 1].Source == FrameGenerator.SegmentKind.ROW))
+                    if ((_loop2 == 1 || _loop2 == 2) && (_main_form.VerticalGrid[_loop2, 1].IsReversed && _main_form.VerticalGrid[_loop2, 1].Source == FrameGenerator.SegmentKind.Split))
                     {
                         _columns[0] = 2;
                         _columns[1] = 1;

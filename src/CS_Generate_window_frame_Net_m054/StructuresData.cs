@@ -6,8 +6,6 @@ using Tekla.Structures;
 using Tekla.Structures.Catalogs;				// Profile catalog
 using Tekla.Structures.Model.UI;                // ModelObjectSelector
 using Tekla.Structures.Plugins;                 // PluginFormAttribute
-using Tekla.Structures.Filtering;
-using Tekla.Structures.Filtering.Categories;
 using TeklaHelper= Tekla.Structures.Dialog;     // Tekla dialog hellper functions.
 namespace CS_Generate_window_frame_Net_m054
 {

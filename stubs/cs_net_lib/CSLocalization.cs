@@ -1,0 +1,15 @@
+// Replacement of the maker's library cs_net_lib (own code, not the maker's): no translation data
+// ships, so a text is its key.
+namespace cs_net_lib
+{
+    public class CSLocalization
+    {
+        public string word_set03 = "word_set03";
+        public string word_set04 = "word_set04";
+        public string word_set05 = "word_set05";
+
+        public CSLocalization(string name) { }
+
+        public string GetText(string key) => key;
+    }
+}
