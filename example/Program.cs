@@ -1,23 +1,33 @@
 // The example host: does the CAD host's part for the plug-in and no more.
 //   run [attributes file]  fills StructuresData from the file, runs the plug-in on points typed on
 //                          standard input ("x y z" a line) and prints every part in the model.
+//   dialog                 opens the dialog named by the plug-in's PluginUserInterface attribute; its
+//                          Apply saves the attributes file that run reads by default.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using CS_Generate_window_frame_Net_m054;
 using Tekla.Structures.Model;
 using Tekla.Structures.Plugins;
 
 internal static class Program
 {
+    [STAThread]
     private static int Main(string[] args)
     {
+        if (args.Length == 1 && args[0] == "dialog")
+        {
+            var dialog = (PluginUserInterfaceAttribute)Attribute.GetCustomAttribute(typeof(CSGeneratewindowframeNetm054Plugin), typeof(PluginUserInterfaceAttribute));
+            Application.Run((Form)Activator.CreateInstance(typeof(CSGeneratewindowframeNetm054Plugin).Assembly.GetType(dialog.Description)));
+            return 0;
+        }
         if (args.Length >= 1 && args[0] == "run")
         {
             Run(args.Length > 1 ? args[1] : AttributesFile.DefaultPath);
             return 0;
         }
-        Console.Error.WriteLine("usage: FrameHost.exe run [attributes file]");
+        Console.Error.WriteLine("usage: FrameHost.exe run [attributes file] | dialog");
         return 2;
     }
 

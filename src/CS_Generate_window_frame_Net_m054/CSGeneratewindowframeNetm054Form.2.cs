@@ -1,14 +1,11 @@
 using System;
 using System.Windows.Forms;
-using Tekla.Structures.Datatype;
 using Tekla.Structures.Dialog;
 using Tekla.Structures.Dialog.UIControls;
 using Tekla.Structures.Model;
 using Tekla.Structures.Model.UI;
 using Tekla.Structures.Plugins;
 using Tekla.Structures.Catalogs;
-using Tekla.Structures.Filtering;
-using Tekla.Structures.Filtering.Categories;
 
 namespace CS_Generate_window_frame_Net_m054
 {
@@ -16,7 +13,7 @@ namespace CS_Generate_window_frame_Net_m054
     {
         /// <summary>
         /// Enables the size, offset and profile inputs for the creation mode selected in
-        /// sharedImageCombo, then sets which preview markers are shown. The unified size field and
+        /// sharedImageCombo, then locks the sizes that the picked points set. The unified size field and
         /// its checkbox stay enabled in every mode.
         /// </summary>
         private void OnModeSelectionChanged(object sender, EventArgs e)
@@ -101,69 +98,69 @@ namespace CS_Generate_window_frame_Net_m054
                 this.CPSCorePostProfileNetm054.Enabled = true;
             }
 
-            // Modes 0 and 1 use the first marker group (links one to three). Any other index,
-            // including -1 when nothing is selected, hides all three markers.
+            // Modes 0 and 1 lock the first size group (links one to three). Any other index,
+            // including -1 when nothing is selected, frees all three.
             if (this.sharedImageCombo.SelectedIndex == 0 || this.sharedImageCombo.SelectedIndex == 1)
             {
-                // The checks run from the highest link down. A change counted on linkThree shows
-                // only its marker, even if linkTwo also has changes. A change on linkTwo alone
-                // shows two and three. With no changes, all three are shown.
-                if (linkThree.countChange > 0)
+                // The checks run from the highest link down. A count on linkThree locks only it,
+                // even if linkTwo also has a count. A count on linkTwo alone locks two and three.
+                // With no counts, all three are locked.
+                if (linkThree.Count > 0)
                 {
-                    linkThree.pictureVisible = true;
-                    linkTwo.pictureVisible = false;
-                    linkOne.pictureVisible = false;
+                    linkThree.IsLocked = true;
+                    linkTwo.IsLocked = false;
+                    linkOne.IsLocked = false;
                 }
-                else if (linkTwo.countChange > 0)
+                else if (linkTwo.Count > 0)
                 {
-                    linkThree.pictureVisible = true;
-                    linkTwo.pictureVisible = true;
-                    linkOne.pictureVisible = false;
+                    linkThree.IsLocked = true;
+                    linkTwo.IsLocked = true;
+                    linkOne.IsLocked = false;
                 }
                 else
                 {
-                    linkThree.pictureVisible = true;
-                    linkTwo.pictureVisible = true;
-                    linkOne.pictureVisible = true;
+                    linkThree.IsLocked = true;
+                    linkTwo.IsLocked = true;
+                    linkOne.IsLocked = true;
                 }
             }
             else
             {
-                linkThree.pictureVisible = false;
-                linkTwo.pictureVisible = false;
-                linkOne.pictureVisible = false;
+                linkThree.IsLocked = false;
+                linkTwo.IsLocked = false;
+                linkOne.IsLocked = false;
             }
 
-            // Modes 0, 2 and 4 use the second marker group (links four to six), so mode 0 shows
-            // both groups and mode 5 shows neither.
+            // Modes 0, 2 and 4 lock the second size group (links four to six), so mode 0 locks
+            // both groups and mode 5 neither.
             if (this.sharedImageCombo.SelectedIndex == 0 || this.sharedImageCombo.SelectedIndex == 2 || this.sharedImageCombo.SelectedIndex == 4)
             {
                 // This uses the same priority as the first group: linkSix wins over linkFive, and
-                // only when neither has changes do all three markers appear.
-                if (linkSix.countChange > 0)
+                // only when neither has a count are all three locked.
+                if (linkSix.Count > 0)
                 {
-                    linkSix.pictureVisible = true;
-                    linkFive.pictureVisible = false;
-                    linkFour.pictureVisible = false;
+                    linkSix.IsLocked = true;
+                    linkFive.IsLocked = false;
+                    linkFour.IsLocked = false;
                 }
-                else if (linkFive.countChange > 0)
+                else if (linkFive.Count > 0)
                 {
-                    linkSix.pictureVisible = true;
-                    linkFive.pictureVisible = true;
-                    linkFour.pictureVisible = false;
+                    linkSix.IsLocked = true;
+                    linkFive.IsLocked = true;
+                    linkFour.IsLocked = false;
                 }
                 else
                 {
-                    linkSix.pictureVisible = true;
-                    linkFive.pictureVisible = true;
-                    linkFour.pictureVisible = true;
+                    linkSix.IsLocked = true;
+                    linkFive.IsLocked = true;
+                    linkFour.IsLocked = true;
                 }
             }
             else
             {
-                linkSix.pictureVisible = false;
-                linkFive.pictureVisible = false;
-                linkFour.pictureVisible = false;
+                linkSix.IsLocked = false;
+                linkFive.IsLocked = false;
+                linkFour.IsLocked = false;
             }
         }
 
@@ -193,7 +190,7 @@ namespace CS_Generate_window_frame_Net_m054
             var pictureBox = sender as PictureBox;
             // The name must end in a whole number once the string-table prefix is removed, or
             // int.Parse throws. The number is one-based, so a suffix of 3 picks panel index 2.
-            int index = int.Parse(pictureBox.Name.Replace(StringTable.Get(7272), string.Empty)) - 1;
+            int index = int.Parse(pictureBox.Name.Replace(StringTable.bsu(7272), string.Empty)) - 1;
 
             // The index is resolved against both the grid frames and the inner frames, so the
             // numbering on the picture boxes has to match the order PickControl uses across those
@@ -202,15 +199,15 @@ namespace CS_Generate_window_frame_Net_m054
             panel.IsHighlighted = !panel.IsHighlighted;
 
             this.RefreshPreview();
-            // This re-runs the mode rules after the toggle so that the preview markers are
-            // recalculated from the current countChange values of the links.
+            // This re-runs the mode rules after the toggle so that the locked sizes are
+            // recalculated from the current Count values of the links.
             this.OnModeSelectionChanged(sender, e);
         }
 
         private void OnStartClick(object sender, EventArgs e)
         {
             // This only starts the timer; any work happens in the timer's tick handler.
-            timer.Start();
+            mTimer_98.Start();
         }
 
         /// <summary>

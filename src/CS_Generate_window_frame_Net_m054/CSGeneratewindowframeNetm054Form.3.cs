@@ -11,8 +11,6 @@ using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
 using TSM = Tekla.Structures.Model;
 using Tekla.Structures.Model.UI;
-using Tekla.Structures.Filtering;
-using Tekla.Structures.Filtering.Categories;
 using TSD = Tekla.Structures.Dialog;
 using TSMUI = Tekla.Structures.Model.UI;
 
@@ -525,20 +523,20 @@ namespace CS_Generate_window_frame_Net_m054
 			}
 			
 			// Pads the list to 24 entries so each index from 0 to 23 maps to a control. A stored
-			// list of 10 states gets 14 "Oval" entries, which are read as not highlighted. Entries
-			// past 24 are kept and still passed to PickControl.
+			// list of 10 states gets 14 StringTable.bsu(7238) entries, which are read as not
+			// highlighted. Entries past 24 are kept and still passed to PickControl.
 			while (flags.Count < 24)
 			{
-				flags.Add("Oval");
+				flags.Add(StringTable.bsu(7238));
 			}
 
 			for (var i = 0; i < flags.Count; i++) {
 				ConnectionPanel m = ConnectionPanel.PickControl(i, gridFrames, innerFrames);
 				
-				// Only "pre-drilled" counts as highlighted, and any other text clears the
+				// Only StringTable.bsu(7232) counts as highlighted, and any other text clears the
 				// highlight. The property is flipped only when it differs from the stored state,
 				// so controls that already match are not written.
-				if (m.IsHighlighted != (flags[i] == "pre-drilled"))
+				if (m.IsHighlighted != (flags[i] == StringTable.bsu(7232)))
 				{
 					m.IsHighlighted = !m.IsHighlighted;
 				}
@@ -578,8 +576,8 @@ namespace CS_Generate_window_frame_Net_m054
 			mTimer_98.Stop();
 			LoadSettingsAndStartTimers(sender, e);
 			// The counters are raised after the reload so they count completed refreshes.
-			linkOne.RefreshCount++;
-			linkFour.RefreshCount++;
+			linkOne.Count++;
+			linkFour.Count++;
 		}
 		
 		void HandleTabKeyPress(Object sender, KeyPressEventArgs e)

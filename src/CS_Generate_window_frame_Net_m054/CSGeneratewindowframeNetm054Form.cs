@@ -14,17 +14,22 @@ namespace CS_Generate_window_frame_Net_m054
 
     public partial class CSGeneratewindowframeNetm054Form : PluginFormBase
     {
-        private FramePart[,] gridFrames;
-        private FramePart[,] innerFrames;
+        private ConnectionPanel[,] gridFrames;
+        private ConnectionPanel[,] innerFrames;
+        private List<ConnectionPanel> frameParts;
+        private List<PictureOutline> frameRegions;
+        private List<PictureBox> framePictures;
+        private ConnectionPanel.OptionControl linkOne, linkTwo, linkThree, linkFour, linkFive, linkSix;
+        private cs_net_lib.CSLocalization localizer;
 
         public CSGeneratewindowframeNetm054Form()
         {
             // Horizontal members, indexed [column 0..2, row 0..3]. A row-r member runs from x = 50
             // + 100*column to the next column at y = 350 - 100*r, as set at the end of BuildParts.
-            this.gridFrames = new FramePart[3, 4];
+            this.gridFrames = new ConnectionPanel[3, 4];
             // Vertical members, indexed [column 0..3, row 0..2]. Member [c, r] runs from (50 +
             // 100*c, 350 - 100*r) down to the next row line.
-            this.innerFrames = new FramePart[4, 3];
+            this.innerFrames = new ConnectionPanel[4, 3];
             this.InitializeComponent();
             cs_net_lib.UIPosition position = new cs_net_lib.UIPosition(this, true);
             // The localizer is used later by RefreshPreview for the count label, so it must exist
@@ -35,15 +40,15 @@ namespace CS_Generate_window_frame_Net_m054
             cs_net_lib.UIHelp help = new cs_net_lib.UIHelp(this, this.helpProvider, this.saveLoad, "CSGeneratewindowframeNetm054Form");
             // The six toggle fields must exist before BuildParts, which copies them into each
             // member's list. Created later, those lists would hold nulls.
-            this.linkOne = new FramePart.ToggleField(this.valueBoxOne, this.checkOneLink, this.sharedLimitBox, this);
-            this.linkTwo = new FramePart.ToggleField(this.valueBoxTwo, this.checkTwoLink, this.sharedLimitBox, this);
-            this.linkThree = new FramePart.ToggleField(this.valueBoxThree, this.checkThreeLink, this.sharedLimitBox, this);
-            this.linkFour = new FramePart.ToggleField(this.valueBoxFour, this.checkFourLink, this.sharedLimitBox, this);
-            this.linkFive = new FramePart.ToggleField(this.valueBoxFive, this.checkFiveLink, this.sharedLimitBox, this);
-            this.linkSix = new FramePart.ToggleField(this.valueBoxSix, this.checkSixLink, this.sharedLimitBox, this);
+            this.linkOne = new ConnectionPanel.OptionControl(this.valueBoxOne, this.checkOneLink, this.sharedLimitBox, this);
+            this.linkTwo = new ConnectionPanel.OptionControl(this.valueBoxTwo, this.checkTwoLink, this.sharedLimitBox, this);
+            this.linkThree = new ConnectionPanel.OptionControl(this.valueBoxThree, this.checkThreeLink, this.sharedLimitBox, this);
+            this.linkFour = new ConnectionPanel.OptionControl(this.valueBoxFour, this.checkFourLink, this.sharedLimitBox, this);
+            this.linkFive = new ConnectionPanel.OptionControl(this.valueBoxFive, this.checkFiveLink, this.sharedLimitBox, this);
+            this.linkSix = new ConnectionPanel.OptionControl(this.valueBoxSix, this.checkSixLink, this.sharedLimitBox, this);
             // Reset before BuildParts creates the 24 members, so numbering starts from 1 each time
             // the form is built.
-            FramePart.NextSerial = 1;
+            ConnectionPanel.NextSerial = 1;
             this.framePictures = new List<PictureBox>();
             // The list order is the cell order col + row*3 that BuildRegions indexes by. The
             // control names do not follow that order (Six comes before Four), so reordering these
@@ -74,7 +79,7 @@ namespace CS_Generate_window_frame_Net_m054
 
         private void CheckAllParts(object sender, EventArgs e)
         {
-            foreach (FramePart qualifier in this.frameParts)
+            foreach (ConnectionPanel qualifier in this.frameParts)
             {
                 if (!qualifier.IsHighlighted)
                 {
@@ -141,7 +146,7 @@ namespace CS_Generate_window_frame_Net_m054
 
         private void UncheckAllParts(object sender, EventArgs e)
         {
-            foreach (FramePart qualifier in this.frameParts)
+            foreach (ConnectionPanel qualifier in this.frameParts)
             {
                 if (qualifier.IsHighlighted)
                 {
@@ -164,11 +169,11 @@ namespace CS_Generate_window_frame_Net_m054
             this.previewPicture.Image = image;
             Graphics graphics = Graphics.FromImage(image);
             graphics.Clear(this.previewTab.BackColor);
-            List<FrameRegion> list = new List<FrameRegion>();
+            List<PictureOutline> list = new List<PictureOutline>();
             // Counting follows frameRegions order, so the n-th valid region gets the resource
             // "PictureBoxNumbered" + n + "bmp". With 36 regions, a resource must exist for every
             // number up to the largest count that can be valid at once.
-            foreach (FrameRegion region in this.frameRegions)
+            foreach (PictureOutline region in this.frameRegions)
             {
                 if (region.IsSelectionValid())
                 {
@@ -199,7 +204,7 @@ namespace CS_Generate_window_frame_Net_m054
                 for (int i = 0; i < 9; i++)
                 {
                     bool flag = false;
-                    foreach (FrameRegion selected in list)
+                    foreach (PictureOutline selected in list)
                     {
                         flag = selected.ContainsAll(this.frameRegions[i]);
                         if (flag)
@@ -228,70 +233,70 @@ namespace CS_Generate_window_frame_Net_m054
             // which mirrors the grid left to right. These four branches are identical.
             if (this.frameParts[2].IsHighlighted)
             {
-                FramePart.SwapRows(this.frameParts[0], this.frameParts[2]);
-                FramePart.SwapRows(this.frameParts[3], this.frameParts[5]);
-                FramePart.SwapRows(this.frameParts[6], this.frameParts[8]);
-                FramePart.SwapRows(this.frameParts[9], this.frameParts[11]);
-                FramePart.SwapRows(this.frameParts[12], this.frameParts[15]);
-                FramePart.SwapRows(this.frameParts[16], this.frameParts[19]);
-                FramePart.SwapRows(this.frameParts[20], this.frameParts[23]);
-                FramePart.SwapRows(this.frameParts[13], this.frameParts[14]);
-                FramePart.SwapRows(this.frameParts[17], this.frameParts[18]);
-                FramePart.SwapRows(this.frameParts[21], this.frameParts[22]);
+                ConnectionPanel.SwapRows(this.frameParts[0], this.frameParts[2]);
+                ConnectionPanel.SwapRows(this.frameParts[3], this.frameParts[5]);
+                ConnectionPanel.SwapRows(this.frameParts[6], this.frameParts[8]);
+                ConnectionPanel.SwapRows(this.frameParts[9], this.frameParts[11]);
+                ConnectionPanel.SwapRows(this.frameParts[12], this.frameParts[15]);
+                ConnectionPanel.SwapRows(this.frameParts[16], this.frameParts[19]);
+                ConnectionPanel.SwapRows(this.frameParts[20], this.frameParts[23]);
+                ConnectionPanel.SwapRows(this.frameParts[13], this.frameParts[14]);
+                ConnectionPanel.SwapRows(this.frameParts[17], this.frameParts[18]);
+                ConnectionPanel.SwapRows(this.frameParts[21], this.frameParts[22]);
             }
             else if (this.frameParts[5].IsHighlighted)
             {
-                FramePart.SwapRows(this.frameParts[0], this.frameParts[2]);
-                FramePart.SwapRows(this.frameParts[3], this.frameParts[5]);
-                FramePart.SwapRows(this.frameParts[6], this.frameParts[8]);
-                FramePart.SwapRows(this.frameParts[9], this.frameParts[11]);
-                FramePart.SwapRows(this.frameParts[12], this.frameParts[15]);
-                FramePart.SwapRows(this.frameParts[16], this.frameParts[19]);
-                FramePart.SwapRows(this.frameParts[20], this.frameParts[23]);
-                FramePart.SwapRows(this.frameParts[13], this.frameParts[14]);
-                FramePart.SwapRows(this.frameParts[17], this.frameParts[18]);
-                FramePart.SwapRows(this.frameParts[21], this.frameParts[22]);
+                ConnectionPanel.SwapRows(this.frameParts[0], this.frameParts[2]);
+                ConnectionPanel.SwapRows(this.frameParts[3], this.frameParts[5]);
+                ConnectionPanel.SwapRows(this.frameParts[6], this.frameParts[8]);
+                ConnectionPanel.SwapRows(this.frameParts[9], this.frameParts[11]);
+                ConnectionPanel.SwapRows(this.frameParts[12], this.frameParts[15]);
+                ConnectionPanel.SwapRows(this.frameParts[16], this.frameParts[19]);
+                ConnectionPanel.SwapRows(this.frameParts[20], this.frameParts[23]);
+                ConnectionPanel.SwapRows(this.frameParts[13], this.frameParts[14]);
+                ConnectionPanel.SwapRows(this.frameParts[17], this.frameParts[18]);
+                ConnectionPanel.SwapRows(this.frameParts[21], this.frameParts[22]);
             }
             else if (this.frameParts[8].IsHighlighted)
             {
-                FramePart.SwapRows(this.frameParts[0], this.frameParts[2]);
-                FramePart.SwapRows(this.frameParts[3], this.frameParts[5]);
-                FramePart.SwapRows(this.frameParts[6], this.frameParts[8]);
-                FramePart.SwapRows(this.frameParts[9], this.frameParts[11]);
-                FramePart.SwapRows(this.frameParts[12], this.frameParts[15]);
-                FramePart.SwapRows(this.frameParts[16], this.frameParts[19]);
-                FramePart.SwapRows(this.frameParts[20], this.frameParts[23]);
-                FramePart.SwapRows(this.frameParts[13], this.frameParts[14]);
-                FramePart.SwapRows(this.frameParts[17], this.frameParts[18]);
-                FramePart.SwapRows(this.frameParts[21], this.frameParts[22]);
+                ConnectionPanel.SwapRows(this.frameParts[0], this.frameParts[2]);
+                ConnectionPanel.SwapRows(this.frameParts[3], this.frameParts[5]);
+                ConnectionPanel.SwapRows(this.frameParts[6], this.frameParts[8]);
+                ConnectionPanel.SwapRows(this.frameParts[9], this.frameParts[11]);
+                ConnectionPanel.SwapRows(this.frameParts[12], this.frameParts[15]);
+                ConnectionPanel.SwapRows(this.frameParts[16], this.frameParts[19]);
+                ConnectionPanel.SwapRows(this.frameParts[20], this.frameParts[23]);
+                ConnectionPanel.SwapRows(this.frameParts[13], this.frameParts[14]);
+                ConnectionPanel.SwapRows(this.frameParts[17], this.frameParts[18]);
+                ConnectionPanel.SwapRows(this.frameParts[21], this.frameParts[22]);
             }
             else if ((this.frameParts[11].IsHighlighted || this.frameParts[15].IsHighlighted) || this.frameParts[19].IsHighlighted || this.frameParts[23].IsHighlighted)
             {
-                FramePart.SwapRows(this.frameParts[0], this.frameParts[2]);
-                FramePart.SwapRows(this.frameParts[3], this.frameParts[5]);
-                FramePart.SwapRows(this.frameParts[6], this.frameParts[8]);
-                FramePart.SwapRows(this.frameParts[9], this.frameParts[11]);
-                FramePart.SwapRows(this.frameParts[12], this.frameParts[15]);
-                FramePart.SwapRows(this.frameParts[16], this.frameParts[19]);
-                FramePart.SwapRows(this.frameParts[20], this.frameParts[23]);
-                FramePart.SwapRows(this.frameParts[13], this.frameParts[14]);
-                FramePart.SwapRows(this.frameParts[17], this.frameParts[18]);
-                FramePart.SwapRows(this.frameParts[21], this.frameParts[22]);
+                ConnectionPanel.SwapRows(this.frameParts[0], this.frameParts[2]);
+                ConnectionPanel.SwapRows(this.frameParts[3], this.frameParts[5]);
+                ConnectionPanel.SwapRows(this.frameParts[6], this.frameParts[8]);
+                ConnectionPanel.SwapRows(this.frameParts[9], this.frameParts[11]);
+                ConnectionPanel.SwapRows(this.frameParts[12], this.frameParts[15]);
+                ConnectionPanel.SwapRows(this.frameParts[16], this.frameParts[19]);
+                ConnectionPanel.SwapRows(this.frameParts[20], this.frameParts[23]);
+                ConnectionPanel.SwapRows(this.frameParts[13], this.frameParts[14]);
+                ConnectionPanel.SwapRows(this.frameParts[17], this.frameParts[18]);
+                ConnectionPanel.SwapRows(this.frameParts[21], this.frameParts[22]);
             }
             else
             {
                 // With nothing on the right edge, columns 0 and 1 and verticals 0 and 2 are paired
                 // instead. This shifts the ticked members one column to the right rather than
                 // mirroring them.
-                FramePart.SwapRows(this.frameParts[0], this.frameParts[1]);
-                FramePart.SwapRows(this.frameParts[3], this.frameParts[4]);
-                FramePart.SwapRows(this.frameParts[6], this.frameParts[7]);
-                FramePart.SwapRows(this.frameParts[9], this.frameParts[10]);
+                ConnectionPanel.SwapRows(this.frameParts[0], this.frameParts[1]);
+                ConnectionPanel.SwapRows(this.frameParts[3], this.frameParts[4]);
+                ConnectionPanel.SwapRows(this.frameParts[6], this.frameParts[7]);
+                ConnectionPanel.SwapRows(this.frameParts[9], this.frameParts[10]);
                 // Index 12 + m + k*4 is innerFrames[m, k]. Here verticals 0 and 2 of each row are
                 // paired.
-                FramePart.SwapRows(this.frameParts[12], this.frameParts[14]);
-                FramePart.SwapRows(this.frameParts[16], this.frameParts[18]);
-                FramePart.SwapRows(this.frameParts[20], this.frameParts[22]);
+                ConnectionPanel.SwapRows(this.frameParts[12], this.frameParts[14]);
+                ConnectionPanel.SwapRows(this.frameParts[16], this.frameParts[18]);
+                ConnectionPanel.SwapRows(this.frameParts[20], this.frameParts[22]);
             }
             // Runs after the pairing so the preview and mode state match the moved ticks.
             this.RefreshPreview();
@@ -345,7 +350,7 @@ namespace CS_Generate_window_frame_Net_m054
         /// </summary>
         private void BuildRegions()
         {
-            this.frameRegions = new List<FrameRegion>();
+            this.frameRegions = new List<PictureOutline>();
             for (int i = 0; i < 3; i++)
             {
                 for (int j2 = 0; j2 < 3; j2++)
@@ -355,7 +360,7 @@ namespace CS_Generate_window_frame_Net_m054
                     // k+1.
                     for (int k = 0; k < 3 - i; k++)
                     {
-                        List<FramePart> cont = new List<FramePart>();
+                        List<ConnectionPanel> cont = new List<ConnectionPanel>();
                         cont.Add(this.gridFrames[k, j2]);
                         if (i > 0)
                         {
@@ -378,7 +383,7 @@ namespace CS_Generate_window_frame_Net_m054
                         }
                         cont.Add(this.gridFrames[k, j2 + 1]);
                         cont.Add(this.innerFrames[k, j2]);
-                        List<FramePart> innerItems = new List<FramePart>();
+                        List<ConnectionPanel> innerItems = new List<ConnectionPanel>();
                         if (i > 0)
                         {
                             innerItems.Add(this.innerFrames[k + 1, j2]);
@@ -389,7 +394,7 @@ namespace CS_Generate_window_frame_Net_m054
                         }
                         // The picture is that of the bottom-right cell, at index (k + i) + j2*3.
                         // The regions built below follow the same rule.
-                        this.frameRegions.Add(new FrameRegion(cont, innerItems, this.framePictures[(k + (j2 * 3)) + i]));
+                        this.frameRegions.Add(new PictureOutline(cont, innerItems, this.framePictures[(k + (j2 * 3)) + i]));
                     }
                 }
             }
@@ -401,7 +406,7 @@ namespace CS_Generate_window_frame_Net_m054
                 {
                     for (int num6 = 0; num6 < (2 - n); num6++)
                     {
-                        List<FramePart> list2 = new List<FramePart>();
+                        List<ConnectionPanel> list2 = new List<ConnectionPanel>();
                         list2.Add(this.innerFrames[num5, num6]);
                         list2.Add(this.innerFrames[num5, num6 + 1]);
                         if (n > 0)
@@ -418,7 +423,7 @@ namespace CS_Generate_window_frame_Net_m054
                         list2.Add(this.innerFrames[num5 + 1, num6 + 1]);
                         list2.Add(this.innerFrames[num5 + 1, num6]);
                         list2.Add(this.gridFrames[num5, num6]);
-                        List<FramePart> list3 = new List<FramePart>();
+                        List<ConnectionPanel> list3 = new List<ConnectionPanel>();
                         list3.Add(this.gridFrames[num5, num6 + 1]);
                         if (n > 0)
                         {
@@ -426,7 +431,7 @@ namespace CS_Generate_window_frame_Net_m054
                         }
                         // Bottom-right cell: column num5, row num6 + 1 + n, which gives index num5
                         // + (num6 + 1 + n)*3.
-                        this.frameRegions.Add(new FrameRegion(list2, list3, this.framePictures[(num5 + (num6 * 3)) + 3 + (n * 3)]));
+                        this.frameRegions.Add(new PictureOutline(list2, list3, this.framePictures[(num5 + (num6 * 3)) + 3 + (n * 3)]));
                     }
                 }
             }
@@ -436,7 +441,7 @@ namespace CS_Generate_window_frame_Net_m054
             {
                 for (int num8 = 0; num8 < 2; num8++)
                 {
-                    List<FramePart> list4 = new List<FramePart>();
+                    List<ConnectionPanel> list4 = new List<ConnectionPanel>();
                     list4.Add(this.gridFrames[num8, num7]);
                     list4.Add(this.gridFrames[num8 + 1, num7]);
                     list4.Add(this.innerFrames[num8 + 2, num7]);
@@ -445,18 +450,18 @@ namespace CS_Generate_window_frame_Net_m054
                     list4.Add(this.gridFrames[num8, num7 + 2]);
                     list4.Add(this.innerFrames[num8, num7 + 1]);
                     list4.Add(this.innerFrames[num8, num7]);
-                    List<FramePart> list5 = new List<FramePart>();
+                    List<ConnectionPanel> list5 = new List<ConnectionPanel>();
                     list5.Add(this.gridFrames[num8, num7 + 1]);
                     list5.Add(this.gridFrames[num8 + 1, num7 + 1]);
                     list5.Add(this.innerFrames[num8 + 1, num7]);
                     list5.Add(this.innerFrames[num8 + 1, num7 + 1]);
-                    this.frameRegions.Add(new FrameRegion(list4, list5, this.framePictures[(num8 + (num7 * 3)) + 4]));
+                    this.frameRegions.Add(new PictureOutline(list4, list5, this.framePictures[(num8 + (num7 * 3)) + 4]));
                 }
             }
             // The full-width 3x2 blocks, starting at row num9.
             for (int num9 = 0; num9 < 2; num9++)
             {
-                List<FramePart> list6 = new List<FramePart>();
+                List<ConnectionPanel> list6 = new List<ConnectionPanel>();
                 list6.Add(this.gridFrames[0, num9]);
                 list6.Add(this.gridFrames[1, num9]);
                 list6.Add(this.gridFrames[2, num9]);
@@ -467,7 +472,7 @@ namespace CS_Generate_window_frame_Net_m054
                 list6.Add(this.gridFrames[0, num9 + 2]);
                 list6.Add(this.innerFrames[0, num9 + 1]);
                 list6.Add(this.innerFrames[0, num9]);
-                List<FramePart> list7 = new List<FramePart>();
+                List<ConnectionPanel> list7 = new List<ConnectionPanel>();
                 list7.Add(this.gridFrames[0, num9 + 1]);
                 list7.Add(this.gridFrames[1, num9 + 1]);
                 list7.Add(this.gridFrames[2, num9 + 1]);
@@ -475,12 +480,12 @@ namespace CS_Generate_window_frame_Net_m054
                 list7.Add(this.innerFrames[1, num9 + 1]);
                 list7.Add(this.innerFrames[2, num9]);
                 list7.Add(this.innerFrames[2, num9 + 1]);
-                this.frameRegions.Add(new FrameRegion(list6, list7, this.framePictures[(num9 * 3) + 5]));
+                this.frameRegions.Add(new PictureOutline(list6, list7, this.framePictures[(num9 * 3) + 5]));
             }
             // The 2-wide, full-height 2x3 blocks, starting at column num10.
             for (int num10 = 0; num10 < 2; num10++)
             {
-                List<FramePart> list8 = new List<FramePart>();
+                List<ConnectionPanel> list8 = new List<ConnectionPanel>();
                 list8.Add(this.innerFrames[num10, 0]);
                 list8.Add(this.innerFrames[num10, 1]);
                 list8.Add(this.innerFrames[num10, 2]);
@@ -491,7 +496,7 @@ namespace CS_Generate_window_frame_Net_m054
                 list8.Add(this.innerFrames[num10 + 2, 0]);
                 list8.Add(this.gridFrames[num10 + 1, 0]);
                 list8.Add(this.gridFrames[num10, 0]);
-                List<FramePart> list9 = new List<FramePart>();
+                List<ConnectionPanel> list9 = new List<ConnectionPanel>();
                 list9.Add(this.innerFrames[num10 + 1, 0]);
                 list9.Add(this.innerFrames[num10 + 1, 1]);
                 list9.Add(this.innerFrames[num10 + 1, 2]);
@@ -499,11 +504,11 @@ namespace CS_Generate_window_frame_Net_m054
                 list9.Add(this.gridFrames[num10 + 1, 1]);
                 list9.Add(this.gridFrames[num10, 2]);
                 list9.Add(this.gridFrames[num10 + 1, 2]);
-                this.frameRegions.Add(new FrameRegion(list8, list9, this.framePictures[num10 + 7]));
+                this.frameRegions.Add(new PictureOutline(list8, list9, this.framePictures[num10 + 7]));
             }
             // The whole frame: a perimeter of 12 members and all 12 interior members as the
             // inside.
-            List<FramePart> cont3 = new List<FramePart> {
+            List<ConnectionPanel> cont3 = new List<ConnectionPanel> {
                 this.gridFrames[0, 0],
                 this.gridFrames[1, 0],
                 this.gridFrames[2, 0],
@@ -517,7 +522,7 @@ namespace CS_Generate_window_frame_Net_m054
                 this.innerFrames[0, 1],
                 this.innerFrames[0, 0]
             };
-            List<FramePart> items = new List<FramePart> {
+            List<ConnectionPanel> items = new List<ConnectionPanel> {
                 this.gridFrames[0, 1],
                 this.gridFrames[1, 1],
                 this.gridFrames[2, 1],
@@ -531,7 +536,7 @@ namespace CS_Generate_window_frame_Net_m054
                 this.innerFrames[2, 1],
                 this.innerFrames[2, 2]
             };
-            this.frameRegions.Add(new FrameRegion(cont3, items, this.framePictures[8]));
+            this.frameRegions.Add(new PictureOutline(cont3, items, this.framePictures[8]));
         }
 
         /// <summary>
@@ -542,13 +547,13 @@ namespace CS_Generate_window_frame_Net_m054
         /// </summary>
         private void BuildParts()
         {
-            this.frameParts = new List<FramePart>();
-            List<FramePart.ToggleField> cont = new List<FramePart.ToggleField>();
-            List<FramePart.ToggleField> cont2 = new List<FramePart.ToggleField>();
-            List<FramePart.ToggleField> cont3 = new List<FramePart.ToggleField>();
-            List<FramePart.ToggleField> cont4 = new List<FramePart.ToggleField>();
-            List<FramePart.ToggleField> cont5 = new List<FramePart.ToggleField>();
-            List<FramePart.ToggleField> cont6 = new List<FramePart.ToggleField>();
+            this.frameParts = new List<ConnectionPanel>();
+            List<ConnectionPanel.OptionControl> cont = new List<ConnectionPanel.OptionControl>();
+            List<ConnectionPanel.OptionControl> cont2 = new List<ConnectionPanel.OptionControl>();
+            List<ConnectionPanel.OptionControl> cont3 = new List<ConnectionPanel.OptionControl>();
+            List<ConnectionPanel.OptionControl> cont4 = new List<ConnectionPanel.OptionControl>();
+            List<ConnectionPanel.OptionControl> cont5 = new List<ConnectionPanel.OptionControl>();
+            List<ConnectionPanel.OptionControl> cont6 = new List<ConnectionPanel.OptionControl>();
             // The cumulative sets let a member depend on all link fields up to its position.
             // Column 0 uses linkOne, column 1 uses One and Two, and column 2 uses One, Two and
             // Three. Verticals use Four, Five and Six the same way by row.
@@ -564,10 +569,10 @@ namespace CS_Generate_window_frame_Net_m054
             cont6.Add(this.linkFour);
             cont6.Add(this.linkFive);
             cont6.Add(this.linkSix);
-            FramePart.ComboToggle item = new FramePart.ComboToggle(this.comboFour, this.optionOne, this.sharedValueBox, this);
-            FramePart.ComboToggle k2 = new FramePart.ComboToggle(this.comboThree, this.optionTwo, this.sharedValueBox, this);
-            FramePart.ComboToggle k3 = new FramePart.ComboToggle(this.comboTwo, this.optionThree, this.sharedValueBox, this);
-            FramePart.ComboToggle k4 = new FramePart.ComboToggle(this.comboOne, this.optionFour, this.sharedValueBox, this);
+            ConnectionPanel.SlotControl item = new ConnectionPanel.SlotControl(this.comboFour, this.optionOne, this.sharedValueBox, this);
+            ConnectionPanel.SlotControl k2 = new ConnectionPanel.SlotControl(this.comboThree, this.optionTwo, this.sharedValueBox, this);
+            ConnectionPanel.SlotControl k3 = new ConnectionPanel.SlotControl(this.comboTwo, this.optionThree, this.sharedValueBox, this);
+            ConnectionPanel.SlotControl k4 = new ConnectionPanel.SlotControl(this.comboOne, this.optionFour, this.sharedValueBox, this);
             for (int i = 0; i < 4; i++)
             {
                 for (int j2 = 0; j2 < 3; j2++)
@@ -576,8 +581,8 @@ namespace CS_Generate_window_frame_Net_m054
                     PictureBox ox = this.Controls.Find("PictureBox" + num3, true)[0] as PictureBox;
                     ComboBox box = this.Controls.Find("PictureBox" + num3 + "ComboBox", true)[0] as ComboBox;
                     CheckBox box2 = this.Controls.Find("PictureBox" + num3 + "Check", true)[0] as CheckBox;
-                    List<FramePart.ToggleField> list = new List<FramePart.ToggleField>();
-                    List<FramePart.ComboToggle> list2 = new List<FramePart.ComboToggle>();
+                    List<ConnectionPanel.OptionControl> list = new List<ConnectionPanel.OptionControl>();
+                    List<ConnectionPanel.SlotControl> list2 = new List<ConnectionPanel.SlotControl>();
                     // Members 4 to 9 (rows 1 and 2) are tied to the combo toggles. Middle members
                     // share two of them.
                     if (num3 == 4)
@@ -631,7 +636,7 @@ namespace CS_Generate_window_frame_Net_m054
                     }
                     // Stored with the column first. The numbering loop runs by row, so frameParts
                     // gets the row-major order.
-                    this.gridFrames[j2, i] = new FramePart(ox, list, box, box2, this.commonTextBox, list2, this.sharedImageCombo, this);
+                    this.gridFrames[j2, i] = new ConnectionPanel(ox, list, box, box2, this.commonTextBox, list2, this.sharedImageCombo, this);
                     this.frameParts.Add(this.gridFrames[j2, i]);
                 }
             }
@@ -639,7 +644,7 @@ namespace CS_Generate_window_frame_Net_m054
             {
                 for (int m = 0; m < 4; m++)
                 {
-                    List<FramePart.ToggleField> list4 = new List<FramePart.ToggleField>();
+                    List<ConnectionPanel.OptionControl> list4 = new List<ConnectionPanel.OptionControl>();
                     if (k == 0)
                     {
                         list4.AddRange(cont4);
@@ -666,7 +671,7 @@ namespace CS_Generate_window_frame_Net_m054
                     PictureBox box3 = this.Controls.Find("PictureBox" + num6, true)[0] as PictureBox;
                     ComboBox box4 = this.Controls.Find("PictureBox" + num6 + "ComboBox", true)[0] as ComboBox;
                     CheckBox box5 = this.Controls.Find("PictureBox" + num6 + "Check", true)[0] as CheckBox;
-                    List<FramePart.ComboToggle> list5 = new List<FramePart.ComboToggle>();
+                    List<ConnectionPanel.SlotControl> list5 = new List<ConnectionPanel.SlotControl>();
                     if (num6 == 14)
                     {
                         list5.Add(k3);
@@ -693,7 +698,7 @@ namespace CS_Generate_window_frame_Net_m054
                     {
                         list5.Add(k2);
                     }
-                    this.innerFrames[m, k] = new FramePart(box3, list4, box4, box5, this.commonTextBox, list5, this.sharedImageCombo, this);
+                    this.innerFrames[m, k] = new ConnectionPanel(box3, list4, box4, box5, this.commonTextBox, list5, this.sharedImageCombo, this);
                     this.frameParts.Add(this.innerFrames[m, k]);
                 }
             }

@@ -13,7 +13,7 @@ namespace Tekla.Structures.Geometry3d
 
         public Point() { }
 
-        public Point(double x, double y, double z)
+        public Point(double x, double y, double z = 0)
         {
             X = x;
             Y = y;

@@ -99,7 +99,7 @@ namespace Tekla.Structures.Plugins
             {
                 var attribute = field.GetCustomAttribute<StructuresFieldAttribute>();
                 if (attribute == null) continue;
-                bool has = values.TryGetValue(attribute.AttributeName, out string text);
+                bool has = values.TryGetValue(attribute.AttributeName, out string text) && text.Length > 0;
                 if (field.FieldType == typeof(int))
                     field.SetValue(data, has ? int.Parse(text, CultureInfo.InvariantCulture) : int.MinValue);
                 else if (field.FieldType == typeof(double))

@@ -1,5 +1,7 @@
 // Replacement of the maker's library cs_net_lib (own code, not the maker's): no translation data
 // ships, so a text is its key.
+using System.Windows.Forms;
+
 namespace cs_net_lib
 {
     public class CSLocalization
@@ -11,5 +13,13 @@ namespace cs_net_lib
         public CSLocalization(string name) { }
 
         public string GetText(string key) => key;
+
+        /// <summary>Puts each control's text through GetText.</summary>
+        public void Localize(Control control)
+        {
+            control.Text = GetText(control.Text);
+            foreach (Control child in control.Controls)
+                Localize(child);
+        }
     }
 }
