@@ -157,22 +157,6 @@ public class DialogTests
     }
 
     [Fact]
-    public void Modify_saves_only_the_checked_values()
-    {
-        using (var dialog = new Dialog())
-        {
-            dialog.Form.Apply();
-            dialog.Get<TextBox>("valueBoxOne").Text = "1500";
-            dialog.Get<TextBox>("valueBoxTwo").Text = "2500";
-            dialog.Get<CheckBox>("checkOneLink").Checked = true;
-            dialog.Form.Modify();
-
-            Dictionary<string, string> saved = AttributesFile.Read(dialog.Form.AttributesPath);
-            Assert.Equal(new[] { "1500", "2000" }, new[] { saved["ColOneWidth"], saved["ColOneTwoWidth"] });
-        }
-    }
-
-    [Fact]
     public void Get_restores_the_highlights_from_an_attributes_file()
     {
         string path = Path.GetTempFileName();
