@@ -412,8 +412,8 @@ namespace CS_Generate_window_frame_Net_m054
                 _assembly.AssemblyNumber.StartNumber = _main_form.StartNumber;
                 if (_main_form.NameType == FrameGenerator.NameType2.NameNone)
                 {
-                    // Take Prefix "W" and Description "Frame". NOPREFIX gives "Frame_W", and
-                    // PREFIXFIRST gives "W_Frame".
+                    // Take Prefix "W" and Description "Frame". NameNone gives "Frame_W", and
+                    // NameSimple gives "W_Frame".
                     _assembly.Name = _main_form.Description + "_" + _main_form.Prefix;
                 }
                 else if (_main_form.NameType == FrameGenerator.NameType2.NameSimple)
@@ -466,7 +466,7 @@ namespace CS_Generate_window_frame_Net_m054
                 //
                 if (size_no == 1 || size_no == 2)
                 {
-                    // A reversed segment whose Source is COLUMN breaks the run at its start, so a
+                    // A reversed segment whose Source is Standard breaks the run at its start, so a
                     // 7 run splits into 4 and 3.
                     if (_main_form.HorizontalGrid[1, size_no].IsReversed && _main_form.HorizontalGrid[1, size_no].Source == FrameGenerator.SegmentKind.Standard)
                     {
@@ -974,7 +974,7 @@ namespace CS_Generate_window_frame_Net_m054
             {
                 // The same mask applies as for horizontals: 4, 2 and 1 stand for the vertical
                 // segments of rows 0, 1 and 2. Here the split is triggered by a reversed segment
-                // whose Source is ROW.
+                // whose Source is Split.
                 _beams[0] = 7;
                 //
                 if (size_no == 1 || size_no == 2)
