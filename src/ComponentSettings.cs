@@ -19,7 +19,7 @@ internal class ComponentSettings
 	public ComponentSettings(int direction, int position, int reference, int alternativeReference, int alignment, int secondAlignment, int thirdAlignment, int offset, int alternativeOffset, int labelIndex, CS_Generate_window_frame_Net_m054.StructuresData data, PluginBase plugin)
 		{
 		this.direction	= direction;
-		if (plugin.IsDefaultValue(this.direction) || (positionKind < 0) || (positionKind > 1))
+		if (plugin.IsDefaultValue(this.direction) || (this.direction < 0) || (this.direction > 1))
 			this.direction	= 0;
 		this.positionKind	= position;
 		if (plugin.IsDefaultValue(this.positionKind) || (positionKind < 0) || (positionKind > 2))

@@ -77,6 +77,7 @@ class PictureOutline
         // Orange is used when an image is given, gray when it is absent.
         if (image == null)
         {
+            pen.Dispose();
             pen = new Pen(Color.Gray, num);
         }
         if (polygon.Count == 1)
@@ -136,6 +137,7 @@ class PictureOutline
                 graphic.DrawImage(image, point3.X, point3.Y);
             }
         }
+        pen.Dispose();
     }
 
     /// <summary>

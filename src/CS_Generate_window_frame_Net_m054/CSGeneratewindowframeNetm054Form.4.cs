@@ -365,7 +365,7 @@ namespace CS_Generate_window_frame_Net_m054
                         {
                                 LoadProfiles();
                         }
-                        ProfileSelectionForm profileSelectionForm = new ProfileSelectionForm(libraryProfiles, new System.Collections.Generic.List<ParametricProfileItem>(), currentProfile);
+                        ProfileSelectionForm profileSelectionForm = new ProfileSelectionForm(libraryProfiles, parametricProfiles, currentProfile);
                         profileSelectionForm.Icon = ownerForm.Icon;
                         profileSelectionForm.ShowDialog();
                         if (profileSelectionForm.DialogResult == System.Windows.Forms.DialogResult.OK)

@@ -161,12 +161,15 @@ namespace CS_Generate_window_frame_Net_m054
         {
             foreach (PictureBox box in this.framePictures)
             {
+                box.Image?.Dispose();
                 box.Image = null;
             }
             int num = 0;
             ComponentResourceManager manager = new ComponentResourceManager(typeof(CSGeneratewindowframeNetm054Form));
             Bitmap image = new Bitmap(this.previewPicture.Size.Width, this.previewPicture.Size.Height);
+            Image previousImage = this.previewPicture.Image;
             this.previewPicture.Image = image;
+            previousImage?.Dispose();
             Graphics graphics = Graphics.FromImage(image);
             graphics.Clear(this.previewTab.BackColor);
             List<PictureOutline> list = new List<PictureOutline>();
@@ -221,7 +224,8 @@ namespace CS_Generate_window_frame_Net_m054
             // num is the number of valid regions, not cells. A 2x2 opening counts as 1.
             this.countLabel.Text = this.localizer.GetText("PictureAmount") + num;
             this.previewPicture.Image = image;
-            // Disposes only the Graphics. The bitmap stays alive as the preview image.
+            // Disposes only the Graphics. The bitmap stays alive as the preview image until the
+            // next refresh replaces it.
             graphics.Dispose();
         }
 

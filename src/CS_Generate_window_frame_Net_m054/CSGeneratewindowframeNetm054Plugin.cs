@@ -78,9 +78,10 @@ namespace CS_Generate_window_frame_Net_m054
         /// プラグイン実行
         /// </summary>
         /// <param name="input">入力要素</param>
-        /// <returns>常にtrue</returns>
+        /// <returns>例外で失敗したときfalse、それ以外はtrue</returns>
         public override bool Run(List<Tekla.Structures.Plugins.PluginBase.InputDefinition> input)
         {
+            bool _result = true;
             try
             {
                 ////////////////////////////////////////////////////////////
@@ -243,7 +244,8 @@ namespace CS_Generate_window_frame_Net_m054
                         }
                         catch (Exception Exc)
                         {
-                            Exc.ToString();
+                            Operation.DisplayPrompt(Exc.Message);
+                            _result = false;
                         }
                         // Begin was called twice above, so End is called twice to close both
                         // planes.
@@ -254,10 +256,11 @@ namespace CS_Generate_window_frame_Net_m054
             }
             catch (Exception Exc)
             {
-                Exc.ToString();
+                Operation.DisplayPrompt(Exc.Message);
+                _result = false;
             }
             
-            return true;
+            return _result;
         }
         //--------------------
         /// <summary>

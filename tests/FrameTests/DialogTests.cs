@@ -157,6 +157,30 @@ public class DialogTests
     }
 
     [Fact]
+    public void Profile_picker_offers_the_catalogs_parametric_profiles()
+    {
+        using (var dialog = new Dialog())
+        using (var timer = new Timer { Interval = 50 })
+        {
+            // The picker is modal: the timer picks the parametric prefix in it and confirms.
+            timer.Tick += (sender, e) =>
+            {
+                Form picker = Application.OpenForms.OfType<ProfileSelectionForm>().FirstOrDefault();
+                if (picker == null) return;
+                timer.Stop();
+                picker.Controls.OfType<ListBox>().Single().SelectedItem = "PL";
+                picker.DialogResult = DialogResult.OK;
+            };
+            timer.Start();
+            Button button = dialog.Control<Button>("Profile1_fileSelect");
+            dialog.Get<TabControl>("mainTabs").SelectedTab = (TabPage)button.Parent;
+            button.PerformClick();
+
+            Assert.Equal("PL", dialog.Control<TextBox>("Profile1").Text);
+        }
+    }
+
+    [Fact]
     public void Get_restores_the_highlights_from_an_attributes_file()
     {
         string path = Path.GetTempFileName();
