@@ -953,7 +953,7 @@ class FrameGenerator
                 // When the second size is not in use, it is set to half of double.MaxValue. It
                 // then stays above the first size and below the MaxValue total, so the ordering
                 // checks in ValidateGeometry still pass.
-                sizes[1] = 8.988465674311579E+307;
+                sizes[1] = double.MaxValue / 2.0;
             }
         }
 

@@ -18,53 +18,45 @@ internal class LabelSettings
 		ComponentOptions option = new ComponentOptions();
 		TeklaStructuresSettings.GetOptions(ref option);
 
-		while (true)
+		if (plugin.IsDefaultValue(Comment))
+			this.Comment	= String.Empty;
+		if (plugin.IsDefaultValue(Material) || (Material == String.Empty))
 			{
-			if (plugin.IsDefaultValue(Comment))
-				{
-				string componentData = String.Empty;
-				this.Comment	= componentData;
-				}
-			if (plugin.IsDefaultValue(Material) || (Material == String.Empty))
-				{
-				if (alternative)
-					this.Material	= StringTable.bsu(20616);
-				else
-					this.Material	= StringTable.bsu(20614);
-				}
-			if (plugin.IsDefaultValue(Name) || (Name == String.Empty))
-				{
-				// With a numeric profile the name is left empty instead of taking a table value.
-				if (!numericProfile)
-					{
-					if (alternative)
-						this.Name = StringTable.bsu(20616);
-					else
-						this.Name = StringTable.bsu(20633);
-					}
-				else
-					this.Name	= String.Empty;
-				}
-			if (plugin.IsDefaultValue(Prefix) || (Prefix == String.Empty))
-				this.Prefix		= StringTable.bsu(20626);
-			if (plugin.IsDefaultValue(Profile) || (Profile == String.Empty))
-				{
-				this.Profile	= StringTable.bsu(20588);
-				if (alternative)
-					this.Profile	= StringTable.bsu(20581);
-				else
-					this.Profile	= StringTable.bsu(20588);
-				}
-			// Start number is kept at 1 or more. A default value, 0 or -5 all become 1, while 7 is
-			// kept.
-			if (plugin.IsDefaultValue(StartNumber))
-				this.StartNumber	= 1;
+			if (alternative)
+				this.Material	= StringTable.bsu(20616);
 			else
+				this.Material	= StringTable.bsu(20614);
+			}
+		if (plugin.IsDefaultValue(Name) || (Name == String.Empty))
+			{
+			// With a numeric profile the name is left empty instead of taking a table value.
+			if (!numericProfile)
 				{
-				if (StartNumber < 1)
-					this.StartNumber= 1;
+				if (alternative)
+					this.Name = StringTable.bsu(20616);
+				else
+					this.Name = StringTable.bsu(20633);
 				}
-			return;
+			else
+				this.Name	= String.Empty;
+			}
+		if (plugin.IsDefaultValue(Prefix) || (Prefix == String.Empty))
+			this.Prefix		= StringTable.bsu(20626);
+		if (plugin.IsDefaultValue(Profile) || (Profile == String.Empty))
+			{
+			if (alternative)
+				this.Profile	= StringTable.bsu(20581);
+			else
+				this.Profile	= StringTable.bsu(20588);
+			}
+		// Start number is kept at 1 or more. A default value, 0 or -5 all become 1, while 7 is
+		// kept.
+		if (plugin.IsDefaultValue(StartNumber))
+			this.StartNumber	= 1;
+		else
+			{
+			if (StartNumber < 1)
+				this.StartNumber= 1;
 			}
 		}
 	
