@@ -91,7 +91,7 @@ namespace CS_Generate_window_frame_Net_m054
             this.BuildPanelTab(1, this.firstModeCombo, this.firstImageCombo, this.firstImageCheckBox, this.firstTypeCombo, this.firstTypeCheckBox,
                 this.firstShapeACombo, this.firstShapeACheckBox, this.firstShapeBCombo, this.firstShapeBCheckBox, this.firstShapeCCombo, this.firstShapeCCheckBox,
                 this.firstDetailACombo, this.firstDetailACheckBox, this.firstDetailBCombo, this.firstDetailBCheckBox,
-                this.OnRbSelectionChanged, this.OnSbVisibleChanged, this.OnSeSelectionChanged, this.OnFirstComboVisibilityChanged, this.OnFirstImageComboVisibilityChanged);
+                this.OnFirstSelectionChanged, this.OnFirstVisibilityChanged, this.OnFirstIndexChanged, this.OnFirstComboVisibilityChanged, this.OnFirstImageComboVisibilityChanged);
             this.BuildPanelTab(2, this.secondModeCombo, this.secondImageCombo, this.secondImageCheckBox, this.secondTypeCombo, this.secondTypeCheckBox,
                 this.secondShapeACombo, this.secondShapeACheckBox, this.secondShapeBCombo, this.secondShapeBCheckBox, this.secondShapeCCombo, this.secondShapeCCheckBox,
                 this.thirdDetailACombo, this.thirdDetailACheckBox, this.thirdDetailBCombo, this.thirdDetailBCheckBox,

@@ -214,24 +214,24 @@ namespace CS_Generate_window_frame_Net_m054
         /// Modes 0 and 1 show the image combo and hide the type combo. Every other index, including
         /// -1, shows the type combo instead. Exactly one of the two is visible after this runs.
         /// </summary>
-        private void OnRbSelectionChanged(object sender, EventArgs e)
+        private void OnFirstSelectionChanged(object sender, EventArgs e)
         {
             int sindex = this.firstModeCombo.SelectedIndex;
 
             if (sindex == 0 || sindex == 1)
             {
                 this.firstImageCheckBox.Visible = true;
-                ((Control)this.firstImageCombo).Visible = true;
+                this.firstImageCombo.Visible = true;
                 this.firstTypeCheckBox.Visible = false;
-                ((Control)this.firstTypeCombo).Visible = false;
+                this.firstTypeCombo.Visible = false;
             }
 
             else
             {
                 this.firstImageCheckBox.Visible = false;
-                ((Control)this.firstImageCombo).Visible = false;
+                this.firstImageCombo.Visible = false;
                 this.firstTypeCheckBox.Visible = true;
-                ((Control)this.firstTypeCombo).Visible = true;
+                this.firstTypeCombo.Visible = true;
             }
         }
 
@@ -239,15 +239,15 @@ namespace CS_Generate_window_frame_Net_m054
         /// When the image combo is visible, only shape A applies. Otherwise the shape is taken from
         /// the type combo's current selection.
         /// </summary>
-        private void OnSbVisibleChanged(object sender, EventArgs e)
+        private void OnFirstVisibilityChanged(object sender, EventArgs e)
         {
-            if (((Control)this.firstImageCombo).Visible)
+            if (this.firstImageCombo.Visible)
             {
-                ((Control)this.firstShapeACombo).Visible = true;
+                this.firstShapeACombo.Visible = true;
                 this.firstShapeACheckBox.Visible = true;
-                ((Control)this.firstShapeBCombo).Visible = false;
+                this.firstShapeBCombo.Visible = false;
                 this.firstShapeBCheckBox.Visible = false;
-                ((Control)this.firstShapeCCombo).Visible = false;
+                this.firstShapeCCombo.Visible = false;
                 this.firstShapeCCheckBox.Visible = false;
             }
 
@@ -255,11 +255,11 @@ namespace CS_Generate_window_frame_Net_m054
             {
                 // This is the same rule used when the type combo's selection changes, so both
                 // paths leave the shape controls in the same state.
-                this.OnSeSelectionChanged(sender, e);
+                this.OnFirstIndexChanged(sender, e);
             }
         }
 
-        private void OnSeSelectionChanged(object sender, EventArgs e)
+        private void OnFirstIndexChanged(object sender, EventArgs e)
         {
             // Index 0 shows shape A, index 1 shows shape B, and indexes 2 and 3 share shape C. Any
             // other index, such as -1, changes nothing, so the previous shape controls stay
@@ -268,29 +268,29 @@ namespace CS_Generate_window_frame_Net_m054
 
             if (sindex == 0)
             {
-                ((Control)this.firstShapeACombo).Visible = true;
+                this.firstShapeACombo.Visible = true;
                 this.firstShapeACheckBox.Visible = true;
-                ((Control)this.firstShapeBCombo).Visible = false;
+                this.firstShapeBCombo.Visible = false;
                 this.firstShapeBCheckBox.Visible = false;
-                ((Control)this.firstShapeCCombo).Visible = false;
+                this.firstShapeCCombo.Visible = false;
                 this.firstShapeCCheckBox.Visible = false;
             }
             else if (sindex == 1)
             {
-                ((Control)this.firstShapeACombo).Visible = false;
+                this.firstShapeACombo.Visible = false;
                 this.firstShapeACheckBox.Visible = false;
-                ((Control)this.firstShapeBCombo).Visible = true;
+                this.firstShapeBCombo.Visible = true;
                 this.firstShapeBCheckBox.Visible = true;
-                ((Control)this.firstShapeCCombo).Visible = false;
+                this.firstShapeCCombo.Visible = false;
                 this.firstShapeCCheckBox.Visible = false;
             }
             else if (sindex == 2 || sindex == 3)
             {
-                ((Control)this.firstShapeACombo).Visible = false;
+                this.firstShapeACombo.Visible = false;
                 this.firstShapeACheckBox.Visible = false;
-                ((Control)this.firstShapeBCombo).Visible = false;
+                this.firstShapeBCombo.Visible = false;
                 this.firstShapeBCheckBox.Visible = false;
-                ((Control)this.firstShapeCCombo).Visible = true;
+                this.firstShapeCCombo.Visible = true;
                 this.firstShapeCCheckBox.Visible = true;
             }
         }
@@ -309,16 +309,16 @@ namespace CS_Generate_window_frame_Net_m054
                 // shows detail B, so one of the two is always shown.
                 if (comboBox.SelectedIndex == 0)
                 {
-                    ((Control)this.firstDetailACombo).Visible = true;
+                    this.firstDetailACombo.Visible = true;
                     this.firstDetailACheckBox.Visible = true;
-                    ((Control)this.firstDetailBCombo).Visible = false;
+                    this.firstDetailBCombo.Visible = false;
                     this.firstDetailBCheckBox.Visible = false;
                 }
                 else
                 {
-                    ((Control)this.firstDetailACombo).Visible = false;
+                    this.firstDetailACombo.Visible = false;
                     this.firstDetailACheckBox.Visible = false;
-                    ((Control)this.firstDetailBCombo).Visible = true;
+                    this.firstDetailBCombo.Visible = true;
                     this.firstDetailBCheckBox.Visible = true;
                 }
             }
@@ -330,22 +330,22 @@ namespace CS_Generate_window_frame_Net_m054
             // sender, and the Visible check would then throw.
             ImageListComboBox imageComboBox = sender as ImageListComboBox;
 
-            if (((Control)imageComboBox).Visible)
+            if (imageComboBox.Visible)
             {
                 // The rule is the same as for the plain combo: index 0 shows detail A, and any
                 // other index shows detail B.
                 if (imageComboBox.SelectedIndex == 0)
                 {
-                    ((Control)this.firstDetailACombo).Visible = true;
+                    this.firstDetailACombo.Visible = true;
                     this.firstDetailACheckBox.Visible = true;
-                    ((Control)this.firstDetailBCombo).Visible = false;
+                    this.firstDetailBCombo.Visible = false;
                     this.firstDetailBCheckBox.Visible = false;
                 }
                 else
                 {
-                    ((Control)this.firstDetailACombo).Visible = false;
+                    this.firstDetailACombo.Visible = false;
                     this.firstDetailACheckBox.Visible = false;
-                    ((Control)this.firstDetailBCombo).Visible = true;
+                    this.firstDetailBCombo.Visible = true;
                     this.firstDetailBCheckBox.Visible = true;
                 }
             }
@@ -362,17 +362,17 @@ namespace CS_Generate_window_frame_Net_m054
             if (sindex == 0 || sindex == 1)
             {
                 this.secondImageCheckBox.Visible = true;
-                ((Control)this.secondImageCombo).Visible = true;
+                this.secondImageCombo.Visible = true;
                 this.secondTypeCheckBox.Visible = false;
-                ((Control)this.secondTypeCombo).Visible = false;
+                this.secondTypeCombo.Visible = false;
             }
 
             else
             {
                 this.secondImageCheckBox.Visible = false;
-                ((Control)this.secondImageCombo).Visible = false;
+                this.secondImageCombo.Visible = false;
                 this.secondTypeCheckBox.Visible = true;
-                ((Control)this.secondTypeCombo).Visible = true;
+                this.secondTypeCombo.Visible = true;
             }
         }
 
@@ -382,13 +382,13 @@ namespace CS_Generate_window_frame_Net_m054
         /// </summary>
         private void OnSecondVisibilityChanged(object sender, EventArgs e)
         {
-            if (((Control)this.secondImageCombo).Visible)
+            if (this.secondImageCombo.Visible)
             {
-                ((Control)this.secondShapeACombo).Visible = true;
+                this.secondShapeACombo.Visible = true;
                 this.secondShapeACheckBox.Visible = true;
-                ((Control)this.secondShapeBCombo).Visible = false;
+                this.secondShapeBCombo.Visible = false;
                 this.secondShapeBCheckBox.Visible = false;
-                ((Control)this.secondShapeCCombo).Visible = false;
+                this.secondShapeCCombo.Visible = false;
                 this.secondShapeCCheckBox.Visible = false;
             }
 
@@ -406,29 +406,29 @@ namespace CS_Generate_window_frame_Net_m054
 
             if (sindex == 0)
             {
-                ((Control)this.secondShapeACombo).Visible = true;
+                this.secondShapeACombo.Visible = true;
                 this.secondShapeACheckBox.Visible = true;
-                ((Control)this.secondShapeBCombo).Visible = false;
+                this.secondShapeBCombo.Visible = false;
                 this.secondShapeBCheckBox.Visible = false;
-                ((Control)this.secondShapeCCombo).Visible = false;
+                this.secondShapeCCombo.Visible = false;
                 this.secondShapeCCheckBox.Visible = false;
             }
             else if (sindex == 1)
             {
-                ((Control)this.secondShapeACombo).Visible = false;
+                this.secondShapeACombo.Visible = false;
                 this.secondShapeACheckBox.Visible = false;
-                ((Control)this.secondShapeBCombo).Visible = true;
+                this.secondShapeBCombo.Visible = true;
                 this.secondShapeBCheckBox.Visible = true;
-                ((Control)this.secondShapeCCombo).Visible = false;
+                this.secondShapeCCombo.Visible = false;
                 this.secondShapeCCheckBox.Visible = false;
             }
             else if (sindex == 2 || sindex == 3)
             {
-                ((Control)this.secondShapeACombo).Visible = false;
+                this.secondShapeACombo.Visible = false;
                 this.secondShapeACheckBox.Visible = false;
-                ((Control)this.secondShapeBCombo).Visible = false;
+                this.secondShapeBCombo.Visible = false;
                 this.secondShapeBCheckBox.Visible = false;
-                ((Control)this.secondShapeCCombo).Visible = true;
+                this.secondShapeCCombo.Visible = true;
                 this.secondShapeCCheckBox.Visible = true;
             }
         }
@@ -445,16 +445,16 @@ namespace CS_Generate_window_frame_Net_m054
             {
                 if (comboBox.SelectedIndex == 0)
                 {
-                    ((Control)this.thirdDetailACombo).Visible = true;
+                    this.thirdDetailACombo.Visible = true;
                     this.thirdDetailACheckBox.Visible = true;
-                    ((Control)this.thirdDetailBCombo).Visible = false;
+                    this.thirdDetailBCombo.Visible = false;
                     this.thirdDetailBCheckBox.Visible = false;
                 }
                 else
                 {
-                    ((Control)this.thirdDetailACombo).Visible = false;
+                    this.thirdDetailACombo.Visible = false;
                     this.thirdDetailACheckBox.Visible = false;
-                    ((Control)this.thirdDetailBCombo).Visible = true;
+                    this.thirdDetailBCombo.Visible = true;
                     this.thirdDetailBCheckBox.Visible = true;
                 }
             }
@@ -468,20 +468,20 @@ namespace CS_Generate_window_frame_Net_m054
         {
             ImageListComboBox imageComboBox = sender as ImageListComboBox;
 
-            if (((Control)imageComboBox).Visible)
+            if (imageComboBox.Visible)
             {
                 if (imageComboBox.SelectedIndex == 0)
                 {
-                    ((Control)this.thirdDetailACombo).Visible = true;
+                    this.thirdDetailACombo.Visible = true;
                     this.thirdDetailACheckBox.Visible = true;
-                    ((Control)this.thirdDetailBCombo).Visible = false;
+                    this.thirdDetailBCombo.Visible = false;
                     this.thirdDetailBCheckBox.Visible = false;
                 }
                 else
                 {
-                    ((Control)this.thirdDetailACombo).Visible = false;
+                    this.thirdDetailACombo.Visible = false;
                     this.thirdDetailACheckBox.Visible = false;
-                    ((Control)this.thirdDetailBCombo).Visible = true;
+                    this.thirdDetailBCombo.Visible = true;
                     this.thirdDetailBCheckBox.Visible = true;
                 }
             }
@@ -497,17 +497,17 @@ namespace CS_Generate_window_frame_Net_m054
             if (sindex == 0 || sindex == 1)
             {
                 this.fourthImageCheckBox.Visible = true;
-                ((Control)this.fourthImageCombo).Visible = true;
+                this.fourthImageCombo.Visible = true;
                 this.fourthTypeCheckBox.Visible = false;
-                ((Control)this.fourthTypeCombo).Visible = false;
+                this.fourthTypeCombo.Visible = false;
             }
 
             else
             {
                 this.fourthImageCheckBox.Visible = false;
-                ((Control)this.fourthImageCombo).Visible = false;
+                this.fourthImageCombo.Visible = false;
                 this.fourthTypeCheckBox.Visible = true;
-                ((Control)this.fourthTypeCombo).Visible = true;
+                this.fourthTypeCombo.Visible = true;
             }
         }
 
@@ -517,13 +517,13 @@ namespace CS_Generate_window_frame_Net_m054
         /// </summary>
         private void OnFourthVisibilityChanged(object sender, EventArgs e)
         {
-            if (((Control)this.fourthImageCombo).Visible)
+            if (this.fourthImageCombo.Visible)
             {
-                ((Control)this.fourthShapeACombo).Visible = true;
+                this.fourthShapeACombo.Visible = true;
                 this.fourthShapeACheckBox.Visible = true;
-                ((Control)this.fourthShapeBCombo).Visible = false;
+                this.fourthShapeBCombo.Visible = false;
                 this.fourthShapeBCheckBox.Visible = false;
-                ((Control)this.fourthShapeCCombo).Visible = false;
+                this.fourthShapeCCombo.Visible = false;
                 this.fourthShapeCCheckBox.Visible = false;
             }
 
@@ -541,29 +541,29 @@ namespace CS_Generate_window_frame_Net_m054
 
             if (sindex == 0)
             {
-                ((Control)this.fourthShapeACombo).Visible = true;
+                this.fourthShapeACombo.Visible = true;
                 this.fourthShapeACheckBox.Visible = true;
-                ((Control)this.fourthShapeBCombo).Visible = false;
+                this.fourthShapeBCombo.Visible = false;
                 this.fourthShapeBCheckBox.Visible = false;
-                ((Control)this.fourthShapeCCombo).Visible = false;
+                this.fourthShapeCCombo.Visible = false;
                 this.fourthShapeCCheckBox.Visible = false;
             }
             else if (sindex == 1)
             {
-                ((Control)this.fourthShapeACombo).Visible = false;
+                this.fourthShapeACombo.Visible = false;
                 this.fourthShapeACheckBox.Visible = false;
-                ((Control)this.fourthShapeBCombo).Visible = true;
+                this.fourthShapeBCombo.Visible = true;
                 this.fourthShapeBCheckBox.Visible = true;
-                ((Control)this.fourthShapeCCombo).Visible = false;
+                this.fourthShapeCCombo.Visible = false;
                 this.fourthShapeCCheckBox.Visible = false;
             }
             else if (sindex == 2 || sindex == 3)
             {
-                ((Control)this.fourthShapeACombo).Visible = false;
+                this.fourthShapeACombo.Visible = false;
                 this.fourthShapeACheckBox.Visible = false;
-                ((Control)this.fourthShapeBCombo).Visible = false;
+                this.fourthShapeBCombo.Visible = false;
                 this.fourthShapeBCheckBox.Visible = false;
-                ((Control)this.fourthShapeCCombo).Visible = true;
+                this.fourthShapeCCombo.Visible = true;
                 this.fourthShapeCCheckBox.Visible = true;
             }
         }
@@ -580,16 +580,16 @@ namespace CS_Generate_window_frame_Net_m054
             {
                 if (comboBox.SelectedIndex == 0)
                 {
-                    ((Control)this.fifthDetailACombo).Visible = true;
+                    this.fifthDetailACombo.Visible = true;
                     this.fifthDetailACheckBox.Visible = true;
-                    ((Control)this.fifthDetailBCombo).Visible = false;
+                    this.fifthDetailBCombo.Visible = false;
                     this.fifthDetailBCheckBox.Visible = false;
                 }
                 else
                 {
-                    ((Control)this.fifthDetailACombo).Visible = false;
+                    this.fifthDetailACombo.Visible = false;
                     this.fifthDetailACheckBox.Visible = false;
-                    ((Control)this.fifthDetailBCombo).Visible = true;
+                    this.fifthDetailBCombo.Visible = true;
                     this.fifthDetailBCheckBox.Visible = true;
                 }
             }
@@ -603,20 +603,20 @@ namespace CS_Generate_window_frame_Net_m054
         {
             ImageListComboBox imageComboBox = sender as ImageListComboBox;
 
-            if (((Control)imageComboBox).Visible)
+            if (imageComboBox.Visible)
             {
                 if (imageComboBox.SelectedIndex == 0)
                 {
-                    ((Control)this.fifthDetailACombo).Visible = true;
+                    this.fifthDetailACombo.Visible = true;
                     this.fifthDetailACheckBox.Visible = true;
-                    ((Control)this.fifthDetailBCombo).Visible = false;
+                    this.fifthDetailBCombo.Visible = false;
                     this.fifthDetailBCheckBox.Visible = false;
                 }
                 else
                 {
-                    ((Control)this.fifthDetailACombo).Visible = false;
+                    this.fifthDetailACombo.Visible = false;
                     this.fifthDetailACheckBox.Visible = false;
-                    ((Control)this.fifthDetailBCombo).Visible = true;
+                    this.fifthDetailBCombo.Visible = true;
                     this.fifthDetailBCheckBox.Visible = true;
                 }
             }
@@ -632,17 +632,17 @@ namespace CS_Generate_window_frame_Net_m054
             if (sindex == 0 || sindex == 1)
             {
                 this.sixthImageCheckBox.Visible = true;
-                ((Control)this.sixthImageCombo).Visible = true;
+                this.sixthImageCombo.Visible = true;
                 this.sixthTypeCheckBox.Visible = false;
-                ((Control)this.sixthTypeCombo).Visible = false;
+                this.sixthTypeCombo.Visible = false;
             }
 
             else
             {
                 this.sixthImageCheckBox.Visible = false;
-                ((Control)this.sixthImageCombo).Visible = false;
+                this.sixthImageCombo.Visible = false;
                 this.sixthTypeCheckBox.Visible = true;
-                ((Control)this.sixthTypeCombo).Visible = true;
+                this.sixthTypeCombo.Visible = true;
             }
         }
 
@@ -652,13 +652,13 @@ namespace CS_Generate_window_frame_Net_m054
         /// </summary>
         private void OnSixthVisibilityChanged(object sender, EventArgs e)
         {
-            if (((Control)this.sixthImageCombo).Visible)
+            if (this.sixthImageCombo.Visible)
             {
-                ((Control)this.sixthShapeACombo).Visible = true;
+                this.sixthShapeACombo.Visible = true;
                 this.sixthShapeACheckBox.Visible = true;
-                ((Control)this.sixthShapeBCombo).Visible = false;
+                this.sixthShapeBCombo.Visible = false;
                 this.sixthShapeBCheckBox.Visible = false;
-                ((Control)this.sixthShapeCCombo).Visible = false;
+                this.sixthShapeCCombo.Visible = false;
                 this.sixthShapeCCheckBox.Visible = false;
             }
 
@@ -676,29 +676,29 @@ namespace CS_Generate_window_frame_Net_m054
 
             if (sindex == 0)
             {
-                ((Control)this.sixthShapeACombo).Visible = true;
+                this.sixthShapeACombo.Visible = true;
                 this.sixthShapeACheckBox.Visible = true;
-                ((Control)this.sixthShapeBCombo).Visible = false;
+                this.sixthShapeBCombo.Visible = false;
                 this.sixthShapeBCheckBox.Visible = false;
-                ((Control)this.sixthShapeCCombo).Visible = false;
+                this.sixthShapeCCombo.Visible = false;
                 this.sixthShapeCCheckBox.Visible = false;
             }
             else if (sindex == 1)
             {
-                ((Control)this.sixthShapeACombo).Visible = false;
+                this.sixthShapeACombo.Visible = false;
                 this.sixthShapeACheckBox.Visible = false;
-                ((Control)this.sixthShapeBCombo).Visible = true;
+                this.sixthShapeBCombo.Visible = true;
                 this.sixthShapeBCheckBox.Visible = true;
-                ((Control)this.sixthShapeCCombo).Visible = false;
+                this.sixthShapeCCombo.Visible = false;
                 this.sixthShapeCCheckBox.Visible = false;
             }
             else if (sindex == 2 || sindex == 3)
             {
-                ((Control)this.sixthShapeACombo).Visible = false;
+                this.sixthShapeACombo.Visible = false;
                 this.sixthShapeACheckBox.Visible = false;
-                ((Control)this.sixthShapeBCombo).Visible = false;
+                this.sixthShapeBCombo.Visible = false;
                 this.sixthShapeBCheckBox.Visible = false;
-                ((Control)this.sixthShapeCCombo).Visible = true;
+                this.sixthShapeCCombo.Visible = true;
                 this.sixthShapeCCheckBox.Visible = true;
             }
         }
@@ -715,16 +715,16 @@ namespace CS_Generate_window_frame_Net_m054
             {
                 if (comboBox.SelectedIndex == 0)
                 {
-                    ((Control)this.seventhDetailACombo).Visible = true;
+                    this.seventhDetailACombo.Visible = true;
                     this.seventhDetailACheckBox.Visible = true;
-                    ((Control)this.seventhDetailBCombo).Visible = false;
+                    this.seventhDetailBCombo.Visible = false;
                     this.seventhDetailBCheckBox.Visible = false;
                 }
                 else
                 {
-                    ((Control)this.seventhDetailACombo).Visible = false;
+                    this.seventhDetailACombo.Visible = false;
                     this.seventhDetailACheckBox.Visible = false;
-                    ((Control)this.seventhDetailBCombo).Visible = true;
+                    this.seventhDetailBCombo.Visible = true;
                     this.seventhDetailBCheckBox.Visible = true;
                 }
             }
@@ -738,20 +738,20 @@ namespace CS_Generate_window_frame_Net_m054
         {
             ImageListComboBox imageComboBox = sender as ImageListComboBox;
 
-            if (((Control)imageComboBox).Visible)
+            if (imageComboBox.Visible)
             {
                 if (imageComboBox.SelectedIndex == 0)
                 {
-                    ((Control)this.seventhDetailACombo).Visible = true;
+                    this.seventhDetailACombo.Visible = true;
                     this.seventhDetailACheckBox.Visible = true;
-                    ((Control)this.seventhDetailBCombo).Visible = false;
+                    this.seventhDetailBCombo.Visible = false;
                     this.seventhDetailBCheckBox.Visible = false;
                 }
                 else
                 {
-                    ((Control)this.seventhDetailACombo).Visible = false;
+                    this.seventhDetailACombo.Visible = false;
                     this.seventhDetailACheckBox.Visible = false;
-                    ((Control)this.seventhDetailBCombo).Visible = true;
+                    this.seventhDetailBCombo.Visible = true;
                     this.seventhDetailBCheckBox.Visible = true;
                 }
             }
@@ -768,17 +768,17 @@ namespace CS_Generate_window_frame_Net_m054
             if (sindex == 0 || sindex == 1)
             {
                 this.eighthImageCheckBox.Visible = true;
-                ((Control)this.eighthImageCombo).Visible = true;
+                this.eighthImageCombo.Visible = true;
                 this.eighthTypeCheckBox.Visible = false;
-                ((Control)this.eighthTypeCombo).Visible = false;
+                this.eighthTypeCombo.Visible = false;
             }
 
             else
             {
                 this.eighthImageCheckBox.Visible = false;
-                ((Control)this.eighthImageCombo).Visible = false;
+                this.eighthImageCombo.Visible = false;
                 this.eighthTypeCheckBox.Visible = true;
-                ((Control)this.eighthTypeCombo).Visible = true;
+                this.eighthTypeCombo.Visible = true;
             }
         }
 
@@ -788,13 +788,13 @@ namespace CS_Generate_window_frame_Net_m054
         /// </summary>
         private void OnEighthVisibilityChanged(object sender, EventArgs e)
         {
-            if (((Control)this.eighthImageCombo).Visible)
+            if (this.eighthImageCombo.Visible)
             {
-                ((Control)this.eighthShapeACombo).Visible = true;
+                this.eighthShapeACombo.Visible = true;
                 this.eighthShapeACheckBox.Visible = true;
-                ((Control)this.eighthShapeBCombo).Visible = false;
+                this.eighthShapeBCombo.Visible = false;
                 this.eighthShapeBCheckBox.Visible = false;
-                ((Control)this.eighthShapeCCombo).Visible = false;
+                this.eighthShapeCCombo.Visible = false;
                 this.eighthShapeCCheckBox.Visible = false;
             }
 
@@ -812,29 +812,29 @@ namespace CS_Generate_window_frame_Net_m054
 
             if (sindex == 0)
             {
-                ((Control)this.eighthShapeACombo).Visible = true;
+                this.eighthShapeACombo.Visible = true;
                 this.eighthShapeACheckBox.Visible = true;
-                ((Control)this.eighthShapeBCombo).Visible = false;
+                this.eighthShapeBCombo.Visible = false;
                 this.eighthShapeBCheckBox.Visible = false;
-                ((Control)this.eighthShapeCCombo).Visible = false;
+                this.eighthShapeCCombo.Visible = false;
                 this.eighthShapeCCheckBox.Visible = false;
             }
             else if (sindex == 1)
             {
-                ((Control)this.eighthShapeACombo).Visible = false;
+                this.eighthShapeACombo.Visible = false;
                 this.eighthShapeACheckBox.Visible = false;
-                ((Control)this.eighthShapeBCombo).Visible = true;
+                this.eighthShapeBCombo.Visible = true;
                 this.eighthShapeBCheckBox.Visible = true;
-                ((Control)this.eighthShapeCCombo).Visible = false;
+                this.eighthShapeCCombo.Visible = false;
                 this.eighthShapeCCheckBox.Visible = false;
             }
             else if (sindex == 2 || sindex == 3)
             {
-                ((Control)this.eighthShapeACombo).Visible = false;
+                this.eighthShapeACombo.Visible = false;
                 this.eighthShapeACheckBox.Visible = false;
-                ((Control)this.eighthShapeBCombo).Visible = false;
+                this.eighthShapeBCombo.Visible = false;
                 this.eighthShapeBCheckBox.Visible = false;
-                ((Control)this.eighthShapeCCombo).Visible = true;
+                this.eighthShapeCCombo.Visible = true;
                 this.eighthShapeCCheckBox.Visible = true;
             }
         }
