@@ -27,7 +27,7 @@ class FrameGenerator
 
     private string nameText;
 
-    private NameType2 nameType;
+    private AssemblyNaming nameType;
 
     private int position1;
 
@@ -43,7 +43,7 @@ class FrameGenerator
 
     private bool isPrimarySide;
 
-    private ValidationCode2 validationCode;
+    private ValidationError validationCode;
 
     private List<LabelSettings> components;
 
@@ -87,28 +87,28 @@ class FrameGenerator
 
     private double rowAllHeight;
 
-    public enum ValidationCode2
+    public enum ValidationError
     {
-        None = 0, FirstRowInvalid = 1, SecondRowInvalid = 2, ThirdRowInvalid = 3, FirstColumnInvalid = 4
-        , SecondColumnInvalid = 5, SideRowsInvalid = 6, SideColumnsInvalid = 7, FaceCountMismatch = 8
-        , ColumnsOrderInvalid = 9, ColumnTwoInvalid = 10, RowsOrderInvalid = 11
+        MemberOutsideFaces = 0, FirstRowInvalid = 1, SecondRowInvalid = 2, ThirdRowInvalid = 3, InputInvalid = 4
+        , FirstRowOrColumnEmpty = 5, SideRowsInvalid = 6, SideColumnsInvalid = 7, FaceCountMismatch = 8
+        , FirstColumnInvalid = 9, SecondColumnInvalid = 10, ThirdColumnInvalid = 11
     }
 
     public enum SegmentKind
     {
-        Standard = 0, Split = 1
+        COLUMN = 0, ROW = 1
     }
 
-    public enum NameType2
+    public enum AssemblyNaming
     {
-        NameNone = 0, NameSimple = 1, NameComposite = 2
+        DescriptionFirst = 0, PrefixFirst = 1, Text = 2
     }
 
     public FrameGenerator(PluginBase plugin, StructuresData data)
     {
         // The initial validation code only matters if validation later fails without assigning a
         // code.
-        this.validationCode = ValidationCode2.FirstColumnInvalid;
+        this.validationCode = ValidationError.InputInvalid;
         this.isValid = true;
         this.plugin = plugin;
         this.model = new Model();
@@ -125,14 +125,14 @@ class FrameGenerator
         this.startNumber = data.AssStartNumber;
         this.description = data.AssDescription;
         this.nameText = data.AssNameText;
-        this.nameType = NameType2.NameNone;
+        this.nameType = AssemblyNaming.DescriptionFirst;
         if (data.AssNameType == 1)
         {
-            this.nameType = NameType2.NameSimple;
+            this.nameType = AssemblyNaming.PrefixFirst;
         }
         else if (data.AssNameType == 2)
         {
-            this.nameType = NameType2.NameComposite;
+            this.nameType = AssemblyNaming.Text;
         }
 
         // Expected to hold four flags: two column sizes, then two row sizes. ApplyDefaults resets
@@ -229,7 +229,7 @@ class FrameGenerator
         }
     }
 
-    public NameType2 NameType
+    public AssemblyNaming NameType
     {
         get
         {
@@ -333,7 +333,7 @@ class FrameGenerator
         }
     }
 
-    public ValidationCode2 ValidationCode
+    public ValidationError ValidationCode
     {
         get
         {
@@ -747,28 +747,28 @@ class FrameGenerator
             if (Compare.LE(this.rowOneHeight, 0.0))
             {
                 this.isValid = false;
-                this.validationCode = ValidationCode2.FirstRowInvalid;
+                this.validationCode = ValidationError.FirstRowInvalid;
             }
 
             if (Compare.LE(this.rowOneTwoHeight, this.rowOneHeight))
             {
                 this.isValid = false;
-                this.validationCode = ValidationCode2.SecondRowInvalid;
+                this.validationCode = ValidationError.SecondRowInvalid;
                 // Sizes derived from the picked points are reported with the Side codes, so the
                 // message can point at the input rather than at a single setting.
                 if (rowsFromInput)
                 {
-                    this.validationCode = ValidationCode2.SideRowsInvalid;
+                    this.validationCode = ValidationError.SideRowsInvalid;
                 }
             }
 
             if (Compare.LE(this.rowAllHeight, this.rowOneTwoHeight))
             {
                 this.isValid = false;
-                this.validationCode = ValidationCode2.ThirdRowInvalid;
+                this.validationCode = ValidationError.ThirdRowInvalid;
                 if (rowsFromInput)
                 {
-                    this.validationCode = ValidationCode2.SideRowsInvalid;
+                    this.validationCode = ValidationError.SideRowsInvalid;
                 }
             }
 
@@ -776,26 +776,26 @@ class FrameGenerator
             if (Compare.LE(this.columnWidthOne, 0.0))
             {
                 this.isValid = false;
-                this.validationCode = ValidationCode2.ColumnsOrderInvalid;
+                this.validationCode = ValidationError.FirstColumnInvalid;
             }
 
             if (Compare.LE(this.columnWidthOneTwo, this.columnWidthOne))
             {
                 this.isValid = false;
-                this.validationCode = ValidationCode2.ColumnTwoInvalid;
+                this.validationCode = ValidationError.SecondColumnInvalid;
                 if (columnsFromInput)
                 {
-                    this.validationCode = ValidationCode2.SideColumnsInvalid;
+                    this.validationCode = ValidationError.SideColumnsInvalid;
                 }
             }
 
             if (Compare.LE(this.columnWidthAll, this.columnWidthOneTwo))
             {
                 this.isValid = false;
-                this.validationCode = ValidationCode2.RowsOrderInvalid;
+                this.validationCode = ValidationError.ThirdColumnInvalid;
                 if (columnsFromInput)
                 {
-                    this.validationCode = ValidationCode2.SideColumnsInvalid;
+                    this.validationCode = ValidationError.SideColumnsInvalid;
                 }
             }
         }
@@ -829,7 +829,7 @@ class FrameGenerator
         }
 
         // Every active member must belong to at least one complete face. Otherwise the layout is
-        // invalid with code None.
+        // invalid with code MemberOutsideFaces.
         foreach (BeamItem activeMember in activeMembers)
         {
             bool contained = false;
@@ -845,7 +845,7 @@ class FrameGenerator
             if (!contained)
             {
                 this.isValid = false;
-                this.validationCode = ValidationCode2.None;
+                this.validationCode = ValidationError.MemberOutsideFaces;
                 break;
             }
         }
@@ -884,7 +884,7 @@ class FrameGenerator
             if (completeFaces.Count != 0)
             {
                 this.isValid = false;
-                this.validationCode = ValidationCode2.FaceCountMismatch;
+                this.validationCode = ValidationError.FaceCountMismatch;
             }
         }
 
@@ -901,7 +901,7 @@ class FrameGenerator
 
             if (!this.isValid)
             {
-                this.validationCode = ValidationCode2.SecondColumnInvalid;
+                this.validationCode = ValidationError.FirstRowOrColumnEmpty;
             }
         }
     }
@@ -1322,7 +1322,7 @@ class FrameGenerator
                 bool isActive = activeBlocks[memberNumber - 1] == StringTable.bsu(7232);
                 int profileIndex = 0;
                 bool hasReinforcingMember = false;
-                SegmentKind reinforcingMemberOrientation = SegmentKind.Standard;
+                SegmentKind reinforcingMemberOrientation = SegmentKind.COLUMN;
                 if (memberNumber == 1)
                 {
                     profileIndex = data.Member1Profile;
@@ -1343,7 +1343,7 @@ class FrameGenerator
                     hasReinforcingMember = (fourSegmentActive[2] == StringTable.bsu(7232));
                     if (data.FourSegments3 == 1)
                     {
-                        reinforcingMemberOrientation = SegmentKind.Split;
+                        reinforcingMemberOrientation = SegmentKind.ROW;
                     }
                 }
                 else if (memberNumber == 5)
@@ -1352,7 +1352,7 @@ class FrameGenerator
                     hasReinforcingMember = (fourSegmentActive[2] == StringTable.bsu(7232));
                     if (data.FourSegments3 == 1)
                     {
-                        reinforcingMemberOrientation = SegmentKind.Split;
+                        reinforcingMemberOrientation = SegmentKind.ROW;
                     }
                 }
                 else if (memberNumber == 6)
@@ -1361,7 +1361,7 @@ class FrameGenerator
                     hasReinforcingMember = (fourSegmentActive[3] == StringTable.bsu(7232));
                     if (data.FourSegments4 == 1)
                     {
-                        reinforcingMemberOrientation = SegmentKind.Split;
+                        reinforcingMemberOrientation = SegmentKind.ROW;
                     }
                 }
                 else if (memberNumber == 7)
@@ -1370,7 +1370,7 @@ class FrameGenerator
                     hasReinforcingMember = (fourSegmentActive[0] == StringTable.bsu(7232));
                     if (data.FourSegments1 == 1)
                     {
-                        reinforcingMemberOrientation = SegmentKind.Split;
+                        reinforcingMemberOrientation = SegmentKind.ROW;
                     }
                 }
                 else if (memberNumber == 8)
@@ -1379,7 +1379,7 @@ class FrameGenerator
                     hasReinforcingMember = (fourSegmentActive[0] == StringTable.bsu(7232));
                     if (data.FourSegments1 == 1)
                     {
-                        reinforcingMemberOrientation = SegmentKind.Split;
+                        reinforcingMemberOrientation = SegmentKind.ROW;
                     }
                 }
                 else if (memberNumber == 9)
@@ -1388,7 +1388,7 @@ class FrameGenerator
                     hasReinforcingMember = (fourSegmentActive[1] == StringTable.bsu(7232));
                     if (data.FourSegments2 == 1)
                     {
-                        reinforcingMemberOrientation = SegmentKind.Split;
+                        reinforcingMemberOrientation = SegmentKind.ROW;
                     }
                 }
                 else if (memberNumber == 10)
@@ -1418,7 +1418,7 @@ class FrameGenerator
                 bool isActive2 = activeBlocks[memberNumber2 - 1] == StringTable.bsu(7232);
                 int profileIndex2 = 0;
                 bool hasReinforcingMember2 = false;
-                SegmentKind reinforcingMemberOrientation2 = SegmentKind.Standard;
+                SegmentKind reinforcingMemberOrientation2 = SegmentKind.COLUMN;
                 if (memberNumber2 == 13)
                 {
                     profileIndex2 = data.Member13Profile;
@@ -1429,7 +1429,7 @@ class FrameGenerator
                     hasReinforcingMember2 = (fourSegmentActive[2] == StringTable.bsu(7232));
                     if (data.FourSegments3 == 1)
                     {
-                        reinforcingMemberOrientation2 = SegmentKind.Split;
+                        reinforcingMemberOrientation2 = SegmentKind.ROW;
                     }
                 }
                 else if (memberNumber2 == 15)
@@ -1438,7 +1438,7 @@ class FrameGenerator
                     hasReinforcingMember2 = (fourSegmentActive[3] == StringTable.bsu(7232));
                     if (data.FourSegments4 == 1)
                     {
-                        reinforcingMemberOrientation2 = SegmentKind.Split;
+                        reinforcingMemberOrientation2 = SegmentKind.ROW;
                     }
                 }
                 else if (memberNumber2 == 16)
@@ -1455,7 +1455,7 @@ class FrameGenerator
                     hasReinforcingMember2 = (fourSegmentActive[0] == StringTable.bsu(7232));
                     if (data.FourSegments1 == 1)
                     {
-                        reinforcingMemberOrientation2 = SegmentKind.Split;
+                        reinforcingMemberOrientation2 = SegmentKind.ROW;
                     }
                 }
                 else if (memberNumber2 == 19)
@@ -1464,7 +1464,7 @@ class FrameGenerator
                     hasReinforcingMember2 = (fourSegmentActive[1] == StringTable.bsu(7232));
                     if (data.FourSegments2 == 1)
                     {
-                        reinforcingMemberOrientation2 = SegmentKind.Split;
+                        reinforcingMemberOrientation2 = SegmentKind.ROW;
                     }
                 }
                 else if (memberNumber2 == 20)
@@ -1481,7 +1481,7 @@ class FrameGenerator
                     hasReinforcingMember2 = (fourSegmentActive[0] == StringTable.bsu(7232));
                     if (data.FourSegments1 == 1)
                     {
-                        reinforcingMemberOrientation2 = SegmentKind.Split;
+                        reinforcingMemberOrientation2 = SegmentKind.ROW;
                     }
                 }
                 else if (memberNumber2 == 23)
@@ -1490,7 +1490,7 @@ class FrameGenerator
                     hasReinforcingMember2 = (fourSegmentActive[1] == StringTable.bsu(7232));
                     if (data.FourSegments2 == 1)
                     {
-                        reinforcingMemberOrientation2 = SegmentKind.Split;
+                        reinforcingMemberOrientation2 = SegmentKind.ROW;
                     }
                 }
                 else if (memberNumber2 == 24)

@@ -118,37 +118,37 @@ namespace CS_Generate_window_frame_Net_m054
                     {
                         switch (_main_form.ValidationCode)
                         {
-                            case FrameGenerator.ValidationCode2.None:
+                            case FrameGenerator.ValidationError.MemberOutsideFaces:
                                 Operation.DisplayPrompt(_localization.GetText(StringTable.bsu(21572)));
                                 break;
-                            case FrameGenerator.ValidationCode2.FirstRowInvalid:
+                            case FrameGenerator.ValidationError.FirstRowInvalid:
                                 Operation.DisplayPrompt(_localization.GetText(StringTable.bsu(21513)));
                                 break;
-                            case FrameGenerator.ValidationCode2.SecondRowInvalid:
+                            case FrameGenerator.ValidationError.SecondRowInvalid:
                                 Operation.DisplayPrompt(_localization.GetText(StringTable.bsu(21990)));
                                 break;
-                            case FrameGenerator.ValidationCode2.ThirdRowInvalid:
+                            case FrameGenerator.ValidationError.ThirdRowInvalid:
                                 Operation.DisplayPrompt(_localization.GetText(StringTable.bsu(21974)));
                                 break;
-                            case FrameGenerator.ValidationCode2.FirstColumnInvalid:
+                            case FrameGenerator.ValidationError.InputInvalid:
                                 Operation.DisplayPrompt(_localization.GetText(StringTable.bsu(21894)));
                                 break;
-                            case FrameGenerator.ValidationCode2.SecondColumnInvalid:
+                            case FrameGenerator.ValidationError.FirstRowOrColumnEmpty:
                                 Operation.DisplayPrompt(_localization.GetText(StringTable.bsu(21828)));
                                 break;
-                            case FrameGenerator.ValidationCode2.SideRowsInvalid:
+                            case FrameGenerator.ValidationError.SideRowsInvalid:
                                 Operation.DisplayPrompt(_localization.GetText(StringTable.bsu(21766)));
                                 break;
-                            case FrameGenerator.ValidationCode2.SideColumnsInvalid:
+                            case FrameGenerator.ValidationError.SideColumnsInvalid:
                                 Operation.DisplayPrompt(_localization.GetText(StringTable.bsu(22264)));
                                 break;
-                            case FrameGenerator.ValidationCode2.FaceCountMismatch:
+                            case FrameGenerator.ValidationError.FaceCountMismatch:
                                 Operation.DisplayPrompt(_localization.GetText(StringTable.bsu(22182)));
                                 break;
-                            case FrameGenerator.ValidationCode2.ColumnsOrderInvalid:
+                            case FrameGenerator.ValidationError.FirstColumnInvalid:
                                 Operation.DisplayPrompt(_localization.GetText(StringTable.bsu(22124)));
                                 break;
-                            case FrameGenerator.ValidationCode2.ColumnTwoInvalid:
+                            case FrameGenerator.ValidationError.SecondColumnInvalid:
                                 Operation.DisplayPrompt(_localization.GetText(StringTable.bsu(22110)));
                                 break;
                             default:
@@ -413,13 +413,13 @@ namespace CS_Generate_window_frame_Net_m054
             {
                 _assembly.AssemblyNumber.Prefix = _main_form.Prefix;
                 _assembly.AssemblyNumber.StartNumber = _main_form.StartNumber;
-                if (_main_form.NameType == FrameGenerator.NameType2.NameNone)
+                if (_main_form.NameType == FrameGenerator.AssemblyNaming.DescriptionFirst)
                 {
-                    // Take Prefix "W" and Description "Frame". NameNone gives "Frame_W", and
-                    // NameSimple gives "W_Frame".
+                    // Take Prefix "W" and Description "Frame". DescriptionFirst gives "Frame_W", and
+                    // PrefixFirst gives "W_Frame".
                     _assembly.Name = _main_form.Description + "_" + _main_form.Prefix;
                 }
-                else if (_main_form.NameType == FrameGenerator.NameType2.NameSimple)
+                else if (_main_form.NameType == FrameGenerator.AssemblyNaming.PrefixFirst)
                 {
                     // A prefix that already ends in "_" gets no second underscore, so "W_" gives
                     // "W_Frame" and not "W__Frame".
@@ -469,16 +469,16 @@ namespace CS_Generate_window_frame_Net_m054
                 //
                 if (size_no == 1 || size_no == 2)
                 {
-                    // A reversed segment whose Source is Standard breaks the run at its start, so a
+                    // A reversed segment whose Source is COLUMN breaks the run at its start, so a
                     // 7 run splits into 4 and 3.
-                    if (_main_form.HorizontalGrid[1, size_no].IsReversed && _main_form.HorizontalGrid[1, size_no].Source == FrameGenerator.SegmentKind.Standard)
+                    if (_main_form.HorizontalGrid[1, size_no].IsReversed && _main_form.HorizontalGrid[1, size_no].Source == FrameGenerator.SegmentKind.COLUMN)
                     {
                         _beams[0] = 4;
                         _beams[1] = 3;
                     }
                 }
                 //
-                if ((size_no == 1 || size_no == 2) && (_main_form.HorizontalGrid[2, size_no].IsReversed && _main_form.HorizontalGrid[2, size_no].Source == FrameGenerator.SegmentKind.Standard))
+                if ((size_no == 1 || size_no == 2) && (_main_form.HorizontalGrid[2, size_no].IsReversed && _main_form.HorizontalGrid[2, size_no].Source == FrameGenerator.SegmentKind.COLUMN))
                 {
                     // If segment 2 also breaks the run, a 7 becomes 6 plus 1, and an already split
                     // 4 + 3 becomes 4 + 2 + 1, with one beam per segment.
@@ -499,7 +499,7 @@ namespace CS_Generate_window_frame_Net_m054
             {
                 _beams[0] = 6;
                 //
-                if ((size_no == 1 || size_no == 2) && (_main_form.HorizontalGrid[1, size_no].IsReversed && _main_form.HorizontalGrid[1, size_no].Source == FrameGenerator.SegmentKind.Standard))
+                if ((size_no == 1 || size_no == 2) && (_main_form.HorizontalGrid[1, size_no].IsReversed && _main_form.HorizontalGrid[1, size_no].Source == FrameGenerator.SegmentKind.COLUMN))
                 {
                     _beams[0] = 4;
                     _beams[1] = 2;
@@ -516,7 +516,7 @@ namespace CS_Generate_window_frame_Net_m054
             {
                 _beams[0] = 3;
                 //
-                if ((size_no == 1 || size_no == 2) && (_main_form.HorizontalGrid[2, size_no].IsReversed && _main_form.HorizontalGrid[2, size_no].Source == FrameGenerator.SegmentKind.Standard))
+                if ((size_no == 1 || size_no == 2) && (_main_form.HorizontalGrid[2, size_no].IsReversed && _main_form.HorizontalGrid[2, size_no].Source == FrameGenerator.SegmentKind.COLUMN))
                 {
                     _beams[0] = 2;
                     _beams[1] = 1;
@@ -977,19 +977,19 @@ namespace CS_Generate_window_frame_Net_m054
             {
                 // The same mask applies as for horizontals: 4, 2 and 1 stand for the vertical
                 // segments of rows 0, 1 and 2. Here the split is triggered by a reversed segment
-                // whose Source is Split.
+                // whose Source is ROW.
                 _beams[0] = 7;
                 //
                 if (size_no == 1 || size_no == 2)
                 {
-                    if (_main_form.VerticalGrid[size_no , 0].IsReversed && _main_form.VerticalGrid[size_no, 0].Source == FrameGenerator.SegmentKind.Split)
+                    if (_main_form.VerticalGrid[size_no , 0].IsReversed && _main_form.VerticalGrid[size_no, 0].Source == FrameGenerator.SegmentKind.ROW)
                     {
                         _beams[0] = 4;
                         _beams[1] = 3;
                     }
                 }
                 //
-                if ((size_no == 1 || size_no == 2) && ( _main_form.VerticalGrid[size_no, 1].IsReversed && _main_form.VerticalGrid[size_no, 1].Source == FrameGenerator.SegmentKind.Split )  )
+                if ((size_no == 1 || size_no == 2) && ( _main_form.VerticalGrid[size_no, 1].IsReversed && _main_form.VerticalGrid[size_no, 1].Source == FrameGenerator.SegmentKind.ROW )  )
                 {
                     if (_beams[0] == 7)
                     {
@@ -1008,7 +1008,7 @@ namespace CS_Generate_window_frame_Net_m054
             {
                 _beams[0] = 6;
                 //
-                if ((size_no == 1 || size_no == 2) && (_main_form.VerticalGrid[size_no, 0].IsReversed && _main_form.VerticalGrid[size_no, 0].Source == FrameGenerator.SegmentKind.Split))
+                if ((size_no == 1 || size_no == 2) && (_main_form.VerticalGrid[size_no, 0].IsReversed && _main_form.VerticalGrid[size_no, 0].Source == FrameGenerator.SegmentKind.ROW))
                 {
                     _beams[0] = 4;
                     _beams[1] = 2;
@@ -1023,7 +1023,7 @@ namespace CS_Generate_window_frame_Net_m054
             {
                 _beams[0] = 3;
                 //
-                if ((size_no == 1 || size_no == 2) && (_main_form.VerticalGrid[size_no, 1].IsReversed && _main_form.VerticalGrid[size_no, 1].Source == FrameGenerator.SegmentKind.Split))
+                if ((size_no == 1 || size_no == 2) && (_main_form.VerticalGrid[size_no, 1].IsReversed && _main_form.VerticalGrid[size_no, 1].Source == FrameGenerator.SegmentKind.ROW))
                 {
                     _beams[0] = 2;
                     _beams[1] = 1;
@@ -1343,13 +1343,13 @@ namespace CS_Generate_window_frame_Net_m054
                     _columns[0] = 7;
                     if (_loop1 == 1 || _loop1 == 2)
                     {
-                        if (_main_form.HorizontalGrid[1, _loop1].IsReversed && _main_form.HorizontalGrid[1, _loop1].Source == FrameGenerator.SegmentKind.Standard)
+                        if (_main_form.HorizontalGrid[1, _loop1].IsReversed && _main_form.HorizontalGrid[1, _loop1].Source == FrameGenerator.SegmentKind.COLUMN)
                         {
                             _columns[0] = 4;
                             _columns[1] = 3;
                         }
                     }
-                    if ((_loop1 == 1 || _loop1 == 2) && (_main_form.HorizontalGrid[2, _loop1].IsReversed && _main_form.HorizontalGrid[2, _loop1].Source == FrameGenerator.SegmentKind.Standard))
+                    if ((_loop1 == 1 || _loop1 == 2) && (_main_form.HorizontalGrid[2, _loop1].IsReversed && _main_form.HorizontalGrid[2, _loop1].Source == FrameGenerator.SegmentKind.COLUMN))
                     {
                         if (_columns[0] == 7)
                         {
@@ -1366,7 +1366,7 @@ namespace CS_Generate_window_frame_Net_m054
                 else if (_main_form.HorizontalGrid[0, _loop1].IsActive && _main_form.HorizontalGrid[1, _loop1].IsActive)
                 {
                     _columns[0] = 6;
-                    if ((_loop1 == 1 || _loop1 == 2) && (_main_form.HorizontalGrid[1, _loop1].IsReversed && _main_form.HorizontalGrid[1, _loop1].Source == FrameGenerator.SegmentKind.Standard))
+                    if ((_loop1 == 1 || _loop1 == 2) && (_main_form.HorizontalGrid[1, _loop1].IsReversed && _main_form.HorizontalGrid[1, _loop1].Source == FrameGenerator.SegmentKind.COLUMN))
                     {
                         _columns[0] = 4;
                         _columns[1] = 2;
@@ -1380,7 +1380,7 @@ namespace CS_Generate_window_frame_Net_m054
                 else if (_main_form.HorizontalGrid[1, _loop1].IsActive && _main_form.HorizontalGrid[2, _loop1].IsActive)
                 {
                     _columns[0] = 3;
-                    if ((_loop1 == 1 || _loop1 == 2) && (_main_form.HorizontalGrid[2, _loop1].IsReversed && _main_form.HorizontalGrid[2, _loop1].Source == FrameGenerator.SegmentKind.Standard))
+                    if ((_loop1 == 1 || _loop1 == 2) && (_main_form.HorizontalGrid[2, _loop1].IsReversed && _main_form.HorizontalGrid[2, _loop1].Source == FrameGenerator.SegmentKind.COLUMN))
                     {
                         _columns[0] = 2;
                         _columns[1] = 1;
@@ -1432,13 +1432,13 @@ namespace CS_Generate_window_frame_Net_m054
                     _columns[0] = 7;
                     if (_loop2 == 1 || _loop2 == 2)
                     {
-                        if (_main_form.VerticalGrid[_loop2, 0].IsReversed && _main_form.VerticalGrid[_loop2, 0].Source == FrameGenerator.SegmentKind.Split)
+                        if (_main_form.VerticalGrid[_loop2, 0].IsReversed && _main_form.VerticalGrid[_loop2, 0].Source == FrameGenerator.SegmentKind.ROW)
                         {
                             _columns[0] = 4;
                             _columns[1] = 3;
                         }
                     }
-                    if ((_loop2 == 1 || _loop2 == 2) && (_main_form.VerticalGrid[_loop2, 1].IsReversed && _main_form.VerticalGrid[_loop2, 1].Source == FrameGenerator.SegmentKind.Split))
+                    if ((_loop2 == 1 || _loop2 == 2) && (_main_form.VerticalGrid[_loop2, 1].IsReversed && _main_form.VerticalGrid[_loop2, 1].Source == FrameGenerator.SegmentKind.ROW))
                     {
                         if (_columns[0] == 7)
                         {
@@ -1455,7 +1455,7 @@ namespace CS_Generate_window_frame_Net_m054
                 else if (_main_form.VerticalGrid[_loop2, 0].IsActive && _main_form.VerticalGrid[_loop2, 1].IsActive)
                 {
                     _columns[0] = 6;
-                    if ((_loop2 == 1 || _loop2 == 2) && (_main_form.VerticalGrid[_loop2, 0].IsReversed && _main_form.VerticalGrid[_loop2, 0].Source == FrameGenerator.SegmentKind.Split))
+                    if ((_loop2 == 1 || _loop2 == 2) && (_main_form.VerticalGrid[_loop2, 0].IsReversed && _main_form.VerticalGrid[_loop2, 0].Source == FrameGenerator.SegmentKind.ROW))
                     {
                         _columns[0] = 4;
                         _columns[1] = 2;
@@ -1469,7 +1469,7 @@ namespace CS_Generate_window_frame_Net_m054
                 else if (_main_form.VerticalGrid[_loop2, 1].IsActive && _main_form.VerticalGrid[_loop2, 2].IsActive)
                 {
                     _columns[0] = 3;
-                    if ((_loop2 == 1 || _loop2 == 2) && (_main_form.VerticalGrid[_loop2, 1].IsReversed && _main_form.VerticalGrid[_loop2, 1].Source == FrameGenerator.SegmentKind.Split))
+                    if ((_loop2 == 1 || _loop2 == 2) && (_main_form.VerticalGrid[_loop2, 1].IsReversed && _main_form.VerticalGrid[_loop2, 1].Source == FrameGenerator.SegmentKind.ROW))
                     {
                         _columns[0] = 2;
                         _columns[1] = 1;

@@ -1,5 +1,5 @@
 using Xunit;
-using Code = FrameGenerator.ValidationCode2;
+using Code = FrameGenerator.ValidationError;
 
 public class GeneratorTests
 {
@@ -22,7 +22,7 @@ public class GeneratorTests
         generator.ValidateGeometry(Frame.ExamplePoints());
 
         Assert.False(generator.IsValid);
-        Assert.Equal(Code.ColumnsOrderInvalid, generator.ValidationCode);
+        Assert.Equal(Code.FirstColumnInvalid, generator.ValidationCode);
     }
 
     [Fact]
@@ -65,7 +65,7 @@ public class GeneratorTests
         generator.ValidateGeometry(Frame.ExamplePoints());
 
         Assert.False(generator.IsValid);
-        Assert.Equal(Code.None, generator.ValidationCode);
+        Assert.Equal(Code.MemberOutsideFaces, generator.ValidationCode);
     }
 
     [Fact]
@@ -75,6 +75,6 @@ public class GeneratorTests
         generator.ValidateGeometry(Frame.ExamplePoints());
 
         Assert.False(generator.IsValid);
-        Assert.Equal(Code.SecondColumnInvalid, generator.ValidationCode);
+        Assert.Equal(Code.FirstRowOrColumnEmpty, generator.ValidationCode);
     }
 }

@@ -115,7 +115,7 @@ public class PluginTests
         generator.ValidateGeometry(Frame.ExamplePoints());
 
         Assert.False(generator.IsValid);
-        Assert.Equal(FrameGenerator.ValidationCode2.SideColumnsInvalid, generator.ValidationCode);
+        Assert.Equal(FrameGenerator.ValidationError.SideColumnsInvalid, generator.ValidationCode);
     }
 
     [Fact]
