@@ -78,9 +78,9 @@ internal class BeamItem {
 		}
 	}
 	/// <summary>
-	/// True only for Index 1..12, the first twelve items created since the counter started.
+	/// True for Index 1..12: the horizontal members, which are created first after the counter is reset.
 	/// </summary>
-	public bool IsBelowLimit {
+	public bool IsHorizontal {
 		get {
 			return this.Index<13;
 		}

@@ -139,12 +139,12 @@ class PartGroup
         double doubleFGT = double.MaxValue;
         double double_YMin = double.MinValue;
         double doubleYMax = double.MaxValue;
-        // Members flagged IsBelowLimit are ranked by Y (largest becomes top, smallest bottom); the
+        // Horizontal members are ranked by Y (largest becomes top, smallest bottom); the
         // rest are ranked by X (largest right, smallest left). A single member of a kind becomes
         // both ends of that pair.
         foreach (BeamItem assembledObject in this.Parts)
         {
-            if (assembledObject.IsBelowLimit)
+            if (assembledObject.IsHorizontal)
             {
                 if (Compare.GT(assembledObject.OffsetPoint.Y, double_YMin))
                 {

@@ -1613,9 +1613,9 @@ namespace CS_Generate_window_frame_Net_m054
                         _global_info.Beam.StartPoint = _global_info.Beam.EndPoint;
                         _global_info.Beam.EndPoint = _temporary_point;
 
-                        // IsBelowLimit picks the axis of the shift: Y for one case and X for the
-                        // other. With a depth of 40 the shift is 20 in either direction.
-                        if (_global_info.IsBelowLimit)
+                        // A horizontal member is shifted in Y and a vertical one in X. With a depth
+                        // of 40 the shift is 20 in either direction.
+                        if (_global_info.IsHorizontal)
                         {
                             _global_info.Beam.StartPoint.Y += _size[3] / 2.0;
                             _global_info.Beam.EndPoint.Y += _size[3] / 2.0;
@@ -1629,7 +1629,7 @@ namespace CS_Generate_window_frame_Net_m054
                     }
                     else
                     {
-                        if (_global_info.IsBelowLimit)
+                        if (_global_info.IsHorizontal)
                         {
                             _global_info.Beam.StartPoint.Y -= _size[3] / 2.0;
                             _global_info.Beam.EndPoint.Y -= _size[3] / 2.0;
