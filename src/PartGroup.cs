@@ -181,25 +181,25 @@ class PartGroup
         LineSegment lineSegment3 = new LineSegment();
         // Each member's axis is shifted by half of profile dimension index 3 toward the opening,
         // giving the inner face line; e.g. a value of 200 moves the bottom line up by 100.
-        List<double> fArgument = CSGeneratewindowframeNetm054Form.AttributeValueFormatter.GetLibraryProfileDimensions(bottomObject.Beam.Profile.ProfileString
+        List<double> fArgument = CSGeneratewindowframeNetm054Form.ProfileCatalog.GetLibraryProfileDimensions(bottomObject.Beam.Profile.ProfileString
             , bottomObject.Beam.Position.Rotation);
         lineSegment.Point1 = new Point(bottomObject.Beam.StartPoint);
         lineSegment.Point1.Y = lineSegment.Point1.Y + fArgument[3] / 2;
         lineSegment.Point2 = new Point(bottomObject.Beam.EndPoint);
         lineSegment.Point2.Y = lineSegment.Point2.Y + fArgument[3] / 2;
-        fArgument = CSGeneratewindowframeNetm054Form.AttributeValueFormatter.GetLibraryProfileDimensions(rightObject.Beam.Profile.ProfileString
+        fArgument = CSGeneratewindowframeNetm054Form.ProfileCatalog.GetLibraryProfileDimensions(rightObject.Beam.Profile.ProfileString
             , rightObject.Beam.Position.Rotation);
         lineSegment1.Point1 = new Point(rightObject.Beam.StartPoint);
         lineSegment1.Point1.X = lineSegment1.Point1.X - fArgument[3] / 2;
         lineSegment1.Point2 = new Point(rightObject.Beam.EndPoint);
         lineSegment1.Point2.X = lineSegment1.Point2.X - fArgument[3] / 2;
-        fArgument = CSGeneratewindowframeNetm054Form.AttributeValueFormatter.GetLibraryProfileDimensions(topObject.Beam.Profile.ProfileString
+        fArgument = CSGeneratewindowframeNetm054Form.ProfileCatalog.GetLibraryProfileDimensions(topObject.Beam.Profile.ProfileString
             , topObject.Beam.Position.Rotation);
         lineSegment2.Point1 = new Point(topObject.Beam.StartPoint);
         lineSegment2.Point1.Y = lineSegment2.Point1.Y - fArgument[3] / 2;
         lineSegment2.Point2 = new Point(topObject.Beam.EndPoint);
         lineSegment2.Point2.Y = lineSegment2.Point2.Y - fArgument[3] / 2;
-        fArgument = CSGeneratewindowframeNetm054Form.AttributeValueFormatter.GetLibraryProfileDimensions(leftObject.Beam.Profile.ProfileString
+        fArgument = CSGeneratewindowframeNetm054Form.ProfileCatalog.GetLibraryProfileDimensions(leftObject.Beam.Profile.ProfileString
             , leftObject.Beam.Position.Rotation);
         lineSegment3.Point1 = new Point(leftObject.Beam.StartPoint);
         lineSegment3.Point1.X = lineSegment3.Point1.X + fArgument[3] / 2;
@@ -229,7 +229,7 @@ class PartGroup
         {
             if (argt.Position1 == 2)
             {
-                List<double> _num = CSGeneratewindowframeNetm054Form.AttributeValueFormatter.GetProfileDimensions(args.Label.Profile, args.Label.Rotation);
+                List<double> _num = CSGeneratewindowframeNetm054Form.ProfileCatalog.GetProfileDimensions(args.Label.Profile, args.Label.Rotation);
                 num = _num[3];
             }
         }

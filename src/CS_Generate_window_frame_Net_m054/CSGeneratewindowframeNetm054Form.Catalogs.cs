@@ -18,9 +18,9 @@ namespace CS_Generate_window_frame_Net_m054
         /// <summary>
         /// Opens the catalog material picker and caches the catalog materials for later calls.
         /// </summary>
-        internal class AttributeMapper
+        internal class MaterialPicker
         {
-                public AttributeMapper(System.Windows.Forms.Form owner)
+                public MaterialPicker(System.Windows.Forms.Form owner)
                 {
                         ownerForm = owner;
                 }
@@ -32,7 +32,7 @@ namespace CS_Generate_window_frame_Net_m054
                 {
                         string selectedMaterial = currentMaterial;
                         // The material list is static, so it is loaded once and shared by every
-                        // mapper in the process. Later calls reuse it without reading the catalog
+                        // picker in the process. Later calls reuse it without reading the catalog
                         // again.
                         if (materialItems == null)
                         {
@@ -91,9 +91,9 @@ namespace CS_Generate_window_frame_Net_m054
         /// <summary>
         /// Reads profile dimensions from a name or from the catalog, and opens the profile picker.
         /// </summary>
-        internal class AttributeValueFormatter
+        internal class ProfileCatalog
         {
-                public AttributeValueFormatter(System.Windows.Forms.Form owner)
+                public ProfileCatalog(System.Windows.Forms.Form owner)
                 {
                         ownerForm = owner;
                 }
@@ -423,7 +423,7 @@ namespace CS_Generate_window_frame_Net_m054
                 }
 
                 /// <summary>
-                /// Static, so these lists are shared by all formatter instances and loaded at most
+                /// Static, so these lists are shared by all catalog instances and loaded at most
                 /// once unless one of them is null.
                 /// </summary>
                 private static System.Collections.Generic.List<LibraryProfileItem> libraryProfiles;

@@ -176,11 +176,11 @@ namespace CS_Generate_window_frame_Net_m054
             // TextBox.
             var textBox = this.Controls.Find(pictureBoxName, true)[0] as TextBox;
 
-            AttributeMapper mapper = new AttributeMapper(this);
+            MaterialPicker picker = new MaterialPicker(this);
             string value = this.GetAttributeValue<string>(textBox);
             // The current field value is passed in so the picker can start from it, and whatever
             // it returns replaces the field content.
-            value = mapper.PickMaterial(value);
+            value = picker.PickMaterial(value);
 
             this.SetAttributeValue(textBox, value);
         }

@@ -500,11 +500,11 @@ namespace CS_Generate_window_frame_Net_m054
 			// searches nested controls, and indexing [0] throws when no control has that name.
 			string textBoxName=(sender as Button).Name.Replace("_fileSelect", String.Empty);
 			TextBox oTextBox = this.Controls.Find(textBoxName, true)[0] as TextBox;
-			AttributeValueFormatter formatter = new AttributeValueFormatter(this);
+			ProfileCatalog catalog = new ProfileCatalog(this);
 			string sValue=GetAttributeValue<string>(oTextBox);
 			// The current text is passed in as the starting value for the profile pick, and the
 			// returned value is written back to the box.
-			sValue = formatter.PickProfile(sValue);
+			sValue = catalog.PickProfile(sValue);
 			SetAttributeValue(oTextBox, sValue);
 		}
 		

@@ -938,14 +938,14 @@ namespace CS_Generate_window_frame_Net_m054
                 {
                     // Index 3 of the returned dimensions is used as the depth across the frame
                     // plane. The list must have at least four entries.
-                    List<double> _check_list_size = CSGeneratewindowframeNetm054Form.AttributeValueFormatter.GetLibraryProfileDimensions(_beam_info.Profile, _beam_info.Rotation);
+                    List<double> _check_list_size = CSGeneratewindowframeNetm054Form.ProfileCatalog.GetLibraryProfileDimensions(_beam_info.Profile, _beam_info.Rotation);
                     //
                     _point_1.Y += _check_list_size[3] / 2.0;
                     _point_2.Y += _check_list_size[3] / 2.0;
                 }
                 else if (size_no == columns)
                 {
-                    List<double> _check_list_size = CSGeneratewindowframeNetm054Form.AttributeValueFormatter.GetLibraryProfileDimensions(_beam_info.Profile, _beam_info.Rotation);
+                    List<double> _check_list_size = CSGeneratewindowframeNetm054Form.ProfileCatalog.GetLibraryProfileDimensions(_beam_info.Profile, _beam_info.Rotation);
                     //
                     _point_1.Y -= _check_list_size[3] / 2.0;
                     _point_2.Y -= _check_list_size[3] / 2.0;
@@ -1307,14 +1307,14 @@ namespace CS_Generate_window_frame_Net_m054
                 //
                 if (size_no == 0)
                 {
-                    List<double> _check_list_size = CSGeneratewindowframeNetm054Form.AttributeValueFormatter.GetLibraryProfileDimensions(_beam_info.Profile, _beam_info.Rotation);
+                    List<double> _check_list_size = CSGeneratewindowframeNetm054Form.ProfileCatalog.GetLibraryProfileDimensions(_beam_info.Profile, _beam_info.Rotation);
                     //
                     _point_1.X += _check_list_size[3] / 2.0;
                     _point_2.X += _check_list_size[3] / 2.0;
                 }
                 else if (size_no == global_columns)
                 {
-                    List<double> _check_list_size = CSGeneratewindowframeNetm054Form.AttributeValueFormatter.GetLibraryProfileDimensions(_beam_info.Profile, _beam_info.Rotation);
+                    List<double> _check_list_size = CSGeneratewindowframeNetm054Form.ProfileCatalog.GetLibraryProfileDimensions(_beam_info.Profile, _beam_info.Rotation);
                     //
                     _point_1.X -= _check_list_size[3] / 2.0;
                     _point_2.X -= _check_list_size[3] / 2.0;
@@ -1601,7 +1601,7 @@ namespace CS_Generate_window_frame_Net_m054
                 {
                     _global_info.Beam.Position.Plane = Position.PlaneEnum.LEFT;
 
-                    List<double> _size = CSGeneratewindowframeNetm054Form.AttributeValueFormatter.GetLibraryProfileDimensions(_global_info.Beam.Profile.ProfileString, _global_info.Beam.Position.Rotation);
+                    List<double> _size = CSGeneratewindowframeNetm054Form.ProfileCatalog.GetLibraryProfileDimensions(_global_info.Beam.Profile.ProfileString, _global_info.Beam.Position.Rotation);
                     //倒しているかどうか
                     if (_global_info.IsSelected)
                     {
@@ -1679,7 +1679,7 @@ namespace CS_Generate_window_frame_Net_m054
             double _size = 0;
             if (_main_form.HorizontalGrid[process_num, size_no].Beam != null)
             {
-                _size = CSGeneratewindowframeNetm054Form.AttributeValueFormatter.GetLibraryProfileDimensions(_main_form.HorizontalGrid[process_num, size_no].Beam.Profile.ProfileString, _main_form.HorizontalGrid[process_num, size_no].Beam.Position.Rotation)[3];
+                _size = CSGeneratewindowframeNetm054Form.ProfileCatalog.GetLibraryProfileDimensions(_main_form.HorizontalGrid[process_num, size_no].Beam.Profile.ProfileString, _main_form.HorizontalGrid[process_num, size_no].Beam.Position.Rotation)[3];
             }
             else if (_flg)
             {
@@ -1689,7 +1689,7 @@ namespace CS_Generate_window_frame_Net_m054
                 {
                     if (_main_form.HorizontalGrid[process_num - 1, size_no].Beam != null)
                     {
-                        _size = CSGeneratewindowframeNetm054Form.AttributeValueFormatter.GetLibraryProfileDimensions(_main_form.HorizontalGrid[process_num - 1, size_no].Beam.Profile.ProfileString, _main_form.HorizontalGrid[process_num - 1, size_no].Beam.Position.Rotation)[3];
+                        _size = CSGeneratewindowframeNetm054Form.ProfileCatalog.GetLibraryProfileDimensions(_main_form.HorizontalGrid[process_num - 1, size_no].Beam.Profile.ProfileString, _main_form.HorizontalGrid[process_num - 1, size_no].Beam.Position.Rotation)[3];
                     }
                 }
             }
@@ -1757,7 +1757,7 @@ namespace CS_Generate_window_frame_Net_m054
 
                 // The width comes from the planned component settings and not from an inserted
                 // Beam. This lets horizontals be trimmed before the verticals exist.
-                _size = CSGeneratewindowframeNetm054Form.AttributeValueFormatter.GetLibraryProfileDimensions(_main_form.Components[_check_libra_num].Profile, _main_form.Components[_check_libra_num].Rotation)[3];
+                _size = CSGeneratewindowframeNetm054Form.ProfileCatalog.GetLibraryProfileDimensions(_main_form.Components[_check_libra_num].Profile, _main_form.Components[_check_libra_num].Rotation)[3];
             }
 
             return _size;

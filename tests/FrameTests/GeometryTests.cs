@@ -5,7 +5,7 @@ using CS_Generate_window_frame_Net_m054;
 using Tekla.Structures.Geometry3d;
 using Tekla.Structures.Model;
 using Xunit;
-using Formatter = CS_Generate_window_frame_Net_m054.CSGeneratewindowframeNetm054Form.AttributeValueFormatter;
+using Profiles = CS_Generate_window_frame_Net_m054.CSGeneratewindowframeNetm054Form.ProfileCatalog;
 
 public class GeometryTests
 {
@@ -39,16 +39,16 @@ public class GeometryTests
     [Fact]
     public void Height_times_width_names_give_dimensions_ordered_by_rotation()
     {
-        Assert.Equal(new[] { 50.0, 0, 0, 100, 0, 0 }, Formatter.GetLibraryProfileDimensions("100*50", Position.RotationEnum.FRONT));
-        Assert.Equal(new[] { 100.0, 0, 0, 50, 0, 0 }, Formatter.GetLibraryProfileDimensions("100*50", Position.RotationEnum.TOP));
+        Assert.Equal(new[] { 50.0, 0, 0, 100, 0, 0 }, Profiles.GetLibraryProfileDimensions("100*50", Position.RotationEnum.FRONT));
+        Assert.Equal(new[] { 100.0, 0, 0, 50, 0, 0 }, Profiles.GetLibraryProfileDimensions("100*50", Position.RotationEnum.TOP));
     }
 
     [Fact]
     public void Other_names_are_read_from_the_catalog_and_only_the_full_lookup_reads_parametric_profiles()
     {
-        Assert.Equal(new[] { 200.0, 6.5, 10, 190, 0, 0 }, Formatter.GetLibraryProfileDimensions("HEA200", Position.RotationEnum.BACK));
-        Assert.Equal(new[] { 0.0, 0, 0, 0, 0, 0 }, Formatter.GetLibraryProfileDimensions("PL10*200", Position.RotationEnum.FRONT));
-        Assert.Equal(new[] { 200.0, 10, 0, 0, 0, 0 }, Formatter.GetProfileDimensions("PL10*200", Position.RotationEnum.FRONT));
-        Assert.Equal(new[] { 20.0, 0, 0, 20, 0, 0 }, Formatter.GetProfileDimensions("D20", Position.RotationEnum.FRONT));
+        Assert.Equal(new[] { 200.0, 6.5, 10, 190, 0, 0 }, Profiles.GetLibraryProfileDimensions("HEA200", Position.RotationEnum.BACK));
+        Assert.Equal(new[] { 0.0, 0, 0, 0, 0, 0 }, Profiles.GetLibraryProfileDimensions("PL10*200", Position.RotationEnum.FRONT));
+        Assert.Equal(new[] { 200.0, 10, 0, 0, 0, 0 }, Profiles.GetProfileDimensions("PL10*200", Position.RotationEnum.FRONT));
+        Assert.Equal(new[] { 20.0, 0, 0, 20, 0, 0 }, Profiles.GetProfileDimensions("D20", Position.RotationEnum.FRONT));
     }
 }
