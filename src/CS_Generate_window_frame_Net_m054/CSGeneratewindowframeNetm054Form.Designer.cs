@@ -206,8 +206,8 @@ namespace CS_Generate_window_frame_Net_m054
                 this.BindAttribute(combo, "Member" + n + "Profile", check);
             }
             // The cells in the order col + row*3 that the regions index by.
-            PictureBox[] cells = { this.pictureOne, this.pictureTwo, this.pictureThree, this.pictureSix, this.pictureFour, this.pictureFive, this.pictureSeven, this.pictureEight, this.pictureNine };
-            string[] cellNames = { "pictureOne", "pictureTwo", "pictureThree", "pictureSix", "pictureFour", "pictureFive", "pictureSeven", "pictureEight", "pictureNine" };
+            PictureBox[] cells = { this.pictureOne, this.pictureTwo, this.pictureThree, this.pictureFour, this.pictureFive, this.pictureSix, this.pictureSeven, this.pictureEight, this.pictureNine };
+            string[] cellNames = { "pictureOne", "pictureTwo", "pictureThree", "pictureFour", "pictureFive", "pictureSix", "pictureSeven", "pictureEight", "pictureNine" };
             for (int i = 0; i < 9; i++)
             {
                 Place(this.previewTab, cells[i], cellNames[i], 8 + 80 + 100 * (i % 3), 8 + 280 - 100 * (i / 3), 40).Height = 40;

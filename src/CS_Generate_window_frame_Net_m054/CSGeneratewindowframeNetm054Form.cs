@@ -50,15 +50,14 @@ namespace CS_Generate_window_frame_Net_m054
             // the form is built.
             ConnectionPanel.NextSerial = 1;
             this.framePictures = new List<PictureBox>();
-            // The list order is the cell order col + row*3 that BuildRegions indexes by. The
-            // control names do not follow that order (Six comes before Four), so reordering these
-            // lines rebinds previews to the wrong cells.
+            // The list order is the cell order col + row*3 that BuildRegions indexes by, so
+            // reordering these lines rebinds previews to the wrong cells.
             this.framePictures.Add(this.pictureOne);
             this.framePictures.Add(this.pictureTwo);
             this.framePictures.Add(this.pictureThree);
-            this.framePictures.Add(this.pictureSix);
             this.framePictures.Add(this.pictureFour);
             this.framePictures.Add(this.pictureFive);
+            this.framePictures.Add(this.pictureSix);
             this.framePictures.Add(this.pictureSeven);
             this.framePictures.Add(this.pictureEight);
             this.framePictures.Add(this.pictureNine);
