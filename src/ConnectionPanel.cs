@@ -32,7 +32,7 @@ internal class ConnectionPanel {
 				// box show only when it is exactly 4.
 				this.ComboBox.Visible=this.slotValue==4;
 				this.checkBox.Visible=this.slotValue==4;
-				System.Collections.Generic.List<string> values=new System.Collections.Generic.List<string>(this.form.GetAttributeValue2(this.attributeTextBox).Split(new char[] { ';' }));
+				System.Collections.Generic.List<string> values=new System.Collections.Generic.List<string>(this.form.GetAttributeText(this.attributeTextBox).Split(new char[] { ';' }));
 				// A stored string that does not split into exactly four parts is replaced by four
 				// table defaults before one entry is set.
 				if (values.Count!=4) {
@@ -129,7 +129,7 @@ internal class ConnectionPanel {
 					this.Label.Enabled=enabled;
 					this.checkBox.Enabled=enabled;
 				}
-				System.Collections.Generic.List<string> values=new System.Collections.Generic.List<string>(this.form.GetAttributeValue2(this.attributeTextBox).Split(new char[] { ';' }));
+				System.Collections.Generic.List<string> values=new System.Collections.Generic.List<string>(this.form.GetAttributeText(this.attributeTextBox).Split(new char[] { ';' }));
 				if (values.Count!=4) {
 					values.Clear();
 					values.Add(StringTable.bsu(7238));
@@ -214,7 +214,7 @@ internal class ConnectionPanel {
 			return this.pictureBox.BackColor==System.Drawing.Color.Orange;
 		}
 		set {
-			System.Collections.Generic.List<string> values=new System.Collections.Generic.List<string>(this.form.GetAttributeValue2(this.attributeTextBox).Split(new char[] { ';' }));
+			System.Collections.Generic.List<string> values=new System.Collections.Generic.List<string>(this.form.GetAttributeText(this.attributeTextBox).Split(new char[] { ';' }));
 			// A single part, as produced by splitting an empty string, is discarded, so padding
 			// then yields 24 defaults.
 			if (values.Count==1) {

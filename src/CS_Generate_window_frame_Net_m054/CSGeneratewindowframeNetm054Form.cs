@@ -781,7 +781,7 @@ namespace CS_Generate_window_frame_Net_m054
         /// <summary>
         /// Exposes the base class's protected reader for code outside the form.
         /// </summary>
-        public string GetAttributeValue2(TextBox textBox)
+        public string GetAttributeText(TextBox textBox)
         {
             return base.GetAttributeValue<string>(textBox);
         }
