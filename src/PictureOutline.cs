@@ -19,29 +19,29 @@ class PictureOutline
     /// Shared counter; each instance takes the next number starting at 1.
     /// </summary>
     public static int NextInstanceNumber = 1;
-    private List<ConnectionPanel> _assemblyObjects;
-    private PictureBox DynamicImage;
-    private int _Id;
-    private List<ConnectionPanel> _assembledObjects;
+    private List<ConnectionPanel> _innerPanels;
+    private PictureBox cellPicture;
+    private int _instanceNumber;
+    private List<ConnectionPanel> _panels;
 
-    public PictureOutline(List<ConnectionPanel> assembledObjects, List<ConnectionPanel> assemblyObjects, PictureBox PictureBoxDynamicView)
+    public PictureOutline(List<ConnectionPanel> panels, List<ConnectionPanel> innerPanels, PictureBox cellPicture)
     {
         this.InstanceNumber = PictureOutline.NextInstanceNumber++;
-        this.Items = assembledObjects;
-        this._assemblyObjects = assemblyObjects;
-        this.DynamicImage = PictureBoxDynamicView;
+        this.Items = panels;
+        this._innerPanels = innerPanels;
+        this.cellPicture = cellPicture;
     }
 
     public int InstanceNumber
     {
         get
         {
-            return this._Id;
+            return this._instanceNumber;
         }
 
         private set
         {
-            this._Id = value;
+            this._instanceNumber = value;
         }
     }
 
@@ -49,12 +49,12 @@ class PictureOutline
     {
         get
         {
-            return this._assembledObjects;
+            return this._panels;
         }
 
         private set
         {
-            this._assembledObjects = value;
+            this._panels = value;
         }
     }
 
@@ -64,77 +64,76 @@ class PictureOutline
     /// </summary>
     public void DrawOutline(Graphics graphic, Image image)
     {
-        cs_net_lib.PolygonOperation.CreatePolygons createPolygon = new cs_net_lib.PolygonOperation.CreatePolygons();
-        List<LineSegment> lineSegment = new List<LineSegment>();
-        foreach (ConnectionPanel assembledObject in this.Items)
+        cs_net_lib.PolygonOperation.CreatePolygons polygonBuilder = new cs_net_lib.PolygonOperation.CreatePolygons();
+        List<LineSegment> segments = new List<LineSegment>();
+        foreach (ConnectionPanel panel in this.Items)
         {
-            lineSegment.Add(new LineSegment(new Point(assembledObject.ReferencePoint), new Point(assembledObject.AnchorPoint)));
+            segments.Add(new LineSegment(new Point(panel.ReferencePoint), new Point(panel.AnchorPoint)));
         }
-        List<Tekla.Structures.Model.Polygon> polygon = new List<Tekla.Structures.Model.Polygon>();
-        createPolygon.Create(lineSegment, ref polygon);
-        int num = 5;
-        Pen pen = new Pen(Color.Orange, num);
+        List<Tekla.Structures.Model.Polygon> polygons = new List<Tekla.Structures.Model.Polygon>();
+        polygonBuilder.Create(segments, ref polygons);
+        int penWidth = 5;
+        Pen pen = new Pen(Color.Orange, penWidth);
         // Orange is used when an image is given, gray when it is absent.
         if (image == null)
         {
             pen.Dispose();
-            pen = new Pen(Color.Gray, num);
+            pen = new Pen(Color.Gray, penWidth);
         }
-        if (polygon.Count == 1)
+        if (polygons.Count == 1)
         {
-            Point point = new Point(double.MinValue, double.MinValue);
-            Point point1 = new Point(double.MaxValue, double.MaxValue);
-            // Finds the polygon's bounding box: point ends up as the maximum corner and point1 as
-            // the minimum.
-            foreach (Point point2 in polygon[0].Points)
+            Point maxCorner = new Point(double.MinValue, double.MinValue);
+            Point minCorner = new Point(double.MaxValue, double.MaxValue);
+            // Finds the polygon's bounding box.
+            foreach (Point polygonPoint in polygons[0].Points)
             {
-                if (Compare.GE(point2.X, point.X))
+                if (Compare.GE(polygonPoint.X, maxCorner.X))
                 {
-                    point.X = point2.X;
+                    maxCorner.X = polygonPoint.X;
                 }
-                if (Compare.GE(point2.Y, point.Y))
+                if (Compare.GE(polygonPoint.Y, maxCorner.Y))
                 {
-                    point.Y = point2.Y;
+                    maxCorner.Y = polygonPoint.Y;
                 }
-                if (Compare.LE(point2.X, point1.X))
+                if (Compare.LE(polygonPoint.X, minCorner.X))
                 {
-                    point1.X = point2.X;
+                    minCorner.X = polygonPoint.X;
                 }
-                if (Compare.LE(point2.Y, point1.Y))
+                if (Compare.LE(polygonPoint.Y, minCorner.Y))
                 {
-                    point1.Y = point2.Y;
+                    minCorner.Y = polygonPoint.Y;
                 }
             }
-            Point centerPoint3D = Geo.GetCenterPoint3D(point1, point);
-            System.Drawing.Point point3 = new System.Drawing.Point(Convert.ToInt32(centerPoint3D.X), Convert.ToInt32(centerPoint3D.Y));
+            Point center = Geo.GetCenterPoint3D(minCorner, maxCorner);
+            System.Drawing.Point imageOrigin = new System.Drawing.Point(Convert.ToInt32(center.X), Convert.ToInt32(center.Y));
             // Shifts the image's top-left so that the image is centred on the bounding box, e.g. a
             // 40x20 image at centre (100,50) is drawn from (80,40).
             if (image != null)
             {
-                point3.X -= image.Width / 2;
-                point3.Y -= image.Height / 2;
+                imageOrigin.X -= image.Width / 2;
+                imageOrigin.Y -= image.Height / 2;
             }
-            System.Drawing.Point point4 = new System.Drawing.Point(Convert.ToInt32(point1.X), Convert.ToInt32(point1.Y));
-            System.Drawing.Point point5 = new System.Drawing.Point(Convert.ToInt32(point.X), Convert.ToInt32(point1.Y));
-            System.Drawing.Point point6 = new System.Drawing.Point(Convert.ToInt32(point.X), Convert.ToInt32(point.Y));
-            System.Drawing.Point point7 = new System.Drawing.Point(Convert.ToInt32(point1.X), Convert.ToInt32(point.Y));
+            System.Drawing.Point minMin = new System.Drawing.Point(Convert.ToInt32(minCorner.X), Convert.ToInt32(minCorner.Y));
+            System.Drawing.Point maxMin = new System.Drawing.Point(Convert.ToInt32(maxCorner.X), Convert.ToInt32(minCorner.Y));
+            System.Drawing.Point maxMax = new System.Drawing.Point(Convert.ToInt32(maxCorner.X), Convert.ToInt32(maxCorner.Y));
+            System.Drawing.Point minMax = new System.Drawing.Point(Convert.ToInt32(minCorner.X), Convert.ToInt32(maxCorner.Y));
             // Each corner is pulled inward by the pen width so the 5-pixel stroke stays inside the
             // box.
-            point4.X = point4.X + num;
-            point4.Y = point4.Y + num;
-            point5.X = point5.X - num;
-            point5.Y = point5.Y + num;
-            point6.X = point6.X - num;
-            point6.Y = point6.Y - num;
-            point7.X = point7.X + num;
-            point7.Y = point7.Y - num;
-            graphic.DrawLine(pen, point4, point5);
-            graphic.DrawLine(pen, point5, point6);
-            graphic.DrawLine(pen, point6, point7);
-            graphic.DrawLine(pen, point7, point4);
+            minMin.X = minMin.X + penWidth;
+            minMin.Y = minMin.Y + penWidth;
+            maxMin.X = maxMin.X - penWidth;
+            maxMin.Y = maxMin.Y + penWidth;
+            maxMax.X = maxMax.X - penWidth;
+            maxMax.Y = maxMax.Y - penWidth;
+            minMax.X = minMax.X + penWidth;
+            minMax.Y = minMax.Y - penWidth;
+            graphic.DrawLine(pen, minMin, maxMin);
+            graphic.DrawLine(pen, maxMin, maxMax);
+            graphic.DrawLine(pen, maxMax, minMax);
+            graphic.DrawLine(pen, minMax, minMin);
             if (image != null)
             {
-                graphic.DrawImage(image, point3.X, point3.Y);
+                graphic.DrawImage(image, imageOrigin.X, imageOrigin.Y);
             }
         }
         pen.Dispose();
@@ -147,9 +146,9 @@ class PictureOutline
     public bool IsSelectionValid()
     {
         bool flag = true;
-        foreach (ConnectionPanel assembledObject in this.Items)
+        foreach (ConnectionPanel panel in this.Items)
         {
-            flag = assembledObject.IsHighlighted;
+            flag = panel.IsHighlighted;
             if (!flag)
             {
                 break;
@@ -157,9 +156,9 @@ class PictureOutline
         }
         if (flag)
         {
-            foreach (ConnectionPanel _assemblyObject in this._assemblyObjects)
+            foreach (ConnectionPanel innerPanel in this._innerPanels)
             {
-                flag = !_assemblyObject.IsHighlighted;
+                flag = !innerPanel.IsHighlighted;
                 if (!flag)
                 {
                     break;
@@ -173,32 +172,32 @@ class PictureOutline
     /// True when every item of the other outline is found, by reference, in this outline's Items or
     /// its second list; an empty other outline yields true.
     /// </summary>
-    public bool ContainsAll(PictureOutline assemblySolvedObject)
+    public bool ContainsAll(PictureOutline other)
     {
         bool flag = true;
-        foreach (ConnectionPanel assemblyObject in assemblySolvedObject.Items)
+        foreach (ConnectionPanel otherPanel in other.Items)
         {
-            bool flag1 = false;
-            foreach (ConnectionPanel assembledObject in this.Items)
+            bool found = false;
+            foreach (ConnectionPanel panel in this.Items)
             {
-                flag1 = assemblyObject == assembledObject;
-                if (flag1)
+                found = otherPanel == panel;
+                if (found)
                 {
                     break;
                 }
             }
-            if (!flag1)
+            if (!found)
             {
-                foreach (ConnectionPanel _assemblyObject in this._assemblyObjects)
+                foreach (ConnectionPanel innerPanel in this._innerPanels)
                 {
-                    flag1 = assemblyObject == _assemblyObject;
-                    if (flag1)
+                    found = otherPanel == innerPanel;
+                    if (found)
                     {
                         break;
                     }
                 }
             }
-            flag &= flag1;
+            flag &= found;
             if (!flag)
             {
                 break;
@@ -210,9 +209,9 @@ class PictureOutline
     /// <summary>
     /// Does nothing when the outline was built without a picture box.
     /// </summary>
-    public void SetImage(Image image_from)
+    public void SetImage(Image image)
     {
-        if (this.DynamicImage != null)
-            this.DynamicImage.Image = image_from;
+        if (this.cellPicture != null)
+            this.cellPicture.Image = image;
     }
 }
