@@ -17,7 +17,7 @@ namespace CS_Generate_window_frame_Net_m054
     [Tekla.Structures.Plugins.InputObjectDependency(PluginBase.InputObjectDependency.GEOMETRICALLY_DEPENDENT)]
     public class CSGeneratewindowframeNetm054Plugin : PluginBase
     {
-        private FrameGenerator _main_form = null;
+        private FrameGenerator _frame_generator = null;
 
         private List<Tekla.Structures.Plugins.PluginBase.InputDefinition> _input_list = null;
         
@@ -35,7 +35,7 @@ namespace CS_Generate_window_frame_Net_m054
             BeamItem.NextId = 1;
             PartGroup.NextInstanceId = 1;
             _localization = new CSLocalization("CS_Generate_window_frame_Net_m054.en");
-            _main_form = new FrameGenerator(this , data);
+            _frame_generator = new FrameGenerator(this , data);
 
         }
         //--------------------        
@@ -69,7 +69,7 @@ namespace CS_Generate_window_frame_Net_m054
             }
             // Validation runs right after picking, so Run can report a problem without checking
             // the input again.
-            _main_form.ValidateGeometry(_input_list);
+            _frame_generator.ValidateGeometry(_input_list);
             //            
             return _input_list;
         }
@@ -109,14 +109,14 @@ namespace CS_Generate_window_frame_Net_m054
                     if (_input_list == null)
                     {
                         _input_list = input;
-                        _main_form.ValidateGeometry(_input_list);
+                        _frame_generator.ValidateGeometry(_input_list);
                     }
 
                     // On invalid input only a prompt is shown, and Run still returns true with no
                     // parts created.
-                    if (!_main_form.IsValid)
+                    if (!_frame_generator.IsValid)
                     {
-                        switch (_main_form.ValidationCode)
+                        switch (_frame_generator.ValidationCode)
                         {
                             case FrameGenerator.ValidationError.MemberOutsideFaces:
                                 Operation.DisplayPrompt(_localization.GetText(StringTable.bsu(21572)));
@@ -158,61 +158,61 @@ namespace CS_Generate_window_frame_Net_m054
                     else
                     {
                         //
-                        SetPlane _set_plane = new SetPlane(_main_form.Model);
+                        SetPlane _set_plane = new SetPlane(_frame_generator.Model);
                         // The plane is built from the three picked points. Point1 is the origin,
                         // Point2 sets the X direction and Point3 sets the second in-plane
                         // direction.
-                        _set_plane.AddPoints(new Point[] { _main_form.Point1, _main_form.Point2, _main_form.Point3 } );
+                        _set_plane.AddPoints(new Point[] { _frame_generator.Point1, _frame_generator.Point2, _frame_generator.Point3 } );
                         //
-                        Vector _vector_x = Geo.GetVectorLineSegment(_main_form.Point2, _main_form.Point1);
-                        Vector _vector_z = Geo.GetVectorLineSegment(_main_form.Point3, _main_form.Point1);                        
+                        Vector _vector_x = Geo.GetVectorLineSegment(_frame_generator.Point2, _frame_generator.Point1);
+                        Vector _vector_z = Geo.GetVectorLineSegment(_frame_generator.Point3, _frame_generator.Point1);                        
                         // The cross product of the in-plane directions gives the plane normal,
                         // used as the Y axis for the first Begin.
                         Vector _vector_y = _vector_x.Cross(_vector_z);
                         //
-                        _set_plane.Begin(_main_form.Point1, _vector_x, _vector_y);  
+                        _set_plane.Begin(_frame_generator.Point1, _vector_x, _vector_y);  
                         //
-                        Point _new_origin = new Point(_main_form.Point1);
+                        Point _new_origin = new Point(_frame_generator.Point1);
                         
                         // For input types 4 and 5, Point2 is the right-hand reference. The origin
                         // is placed the total frame width, plus OffsetRight, to the left of it.
-                        if (_main_form.InputType == 4 || _main_form.InputType == 5)
+                        if (_frame_generator.InputType == 4 || _frame_generator.InputType == 5)
                         {
-                            _new_origin.X = _main_form.Point2.X - _main_form.OffsetRight;
+                            _new_origin.X = _frame_generator.Point2.X - _frame_generator.OffsetRight;
                             // Double.MaxValue marks an unset total width, and Double.MaxValue /
                             // 2.0 an unset width of two columns. The first set width, from widest
                             // down, is used.
-                            if (Compare.NE(Double.MaxValue, _main_form.ColumnWidthAll))
+                            if (Compare.NE(Double.MaxValue, _frame_generator.ColumnWidthAll))
                             {
-                                _new_origin.X -= _main_form.ColumnWidthAll;
+                                _new_origin.X -= _frame_generator.ColumnWidthAll;
                             }
-                            else if (Compare.NE(Double.MaxValue / 2.0, _main_form.ColumnWidthOneTwo))
+                            else if (Compare.NE(Double.MaxValue / 2.0, _frame_generator.ColumnWidthOneTwo))
                             {
-                                _new_origin.X -= _main_form.ColumnWidthOneTwo;
+                                _new_origin.X -= _frame_generator.ColumnWidthOneTwo;
                             }
                             else
                             {
-                                _new_origin.X -= _main_form.ColumnWidthOne;
+                                _new_origin.X -= _frame_generator.ColumnWidthOne;
                             }
                         }
                         else
                         {
-                            _new_origin.X += _main_form.OffsetLeft;
+                            _new_origin.X += _frame_generator.OffsetLeft;
                         }
 
                         // The sign of Point3's height decides whether the frame's Y axis points up
                         // or down, so the frame always grows toward Point3. OffsetBottom moves the
                         // origin the same way.
-                        if (Compare.GT(_main_form.Point3.Z, 0))
+                        if (Compare.GT(_frame_generator.Point3.Z, 0))
                         {
-                            _new_origin.Z += _main_form.OffsetBottom;
+                            _new_origin.Z += _frame_generator.OffsetBottom;
                             // The second Begin makes the frame's grid Y axis follow the local Z
                             // axis. From here on, all grid coordinates are in this system.
                             _set_plane.Begin(_new_origin, new Vector(1, 0, 0), new Vector(0, 0, 1));
                         }
                         else
                         {
-                            _new_origin.Z -= _main_form.OffsetBottom;
+                            _new_origin.Z -= _frame_generator.OffsetBottom;
                             _set_plane.Begin( _new_origin, new Vector(1, 0, 0), new Vector(0, 0, -1));
                         }
                         //
@@ -226,16 +226,16 @@ namespace CS_Generate_window_frame_Net_m054
                             Create_assembly_();
                             //
                             int _count = 0;
-                            foreach (PartGroup _group in _main_form.Faces)
+                            foreach (PartGroup _group in _frame_generator.Faces)
                             {
                                 // The panel counter moves only for complete faces. Panels needs
                                 // one entry per complete face, in the order of Faces.
-                                if (_group.IsComplete() && _main_form.IsPrimarySide)
+                                if (_group.IsComplete() && _frame_generator.IsPrimarySide)
                                 {
-                                    ComponentSettings _panel = _main_form.Panels[_count];
+                                    ComponentSettings _panel = _frame_generator.Panels[_count];
                                     // LabelIndex must be a valid index into PlateComponents.
-                                    LabelSettings _plate = _main_form.PlateComponents[_panel.LabelIndex];
-                                    _group.CreateFrame(_main_form.Panels[_count], _plate , _main_form);
+                                    LabelSettings _plate = _frame_generator.PlateComponents[_panel.LabelIndex];
+                                    _group.CreateFrame(_frame_generator.Panels[_count], _plate , _frame_generator);
                                     _count++;
                                 }
                             }
@@ -274,7 +274,7 @@ namespace CS_Generate_window_frame_Net_m054
             // The highest active member Index per group gives the number of column lines and row
             // lines in use. These counts steer the half or full trims and the top row and last
             // column tests.
-            foreach (BeamItem _item in _main_form.FrameMembers)
+            foreach (BeamItem _item in _frame_generator.FrameMembers)
             {
                 //flgが立ってないところは飛ばす
                 if (!_item.IsActive)
@@ -383,7 +383,7 @@ namespace CS_Generate_window_frame_Net_m054
             Assembly _assembly = null;
             // The first inserted Beam's own assembly becomes the host, and every other distinct
             // Beam is added to it. The result is one assembly for the whole frame.
-            foreach (var _info in _main_form.FrameMembers)
+            foreach (var _info in _frame_generator.FrameMembers)
             {
                 if (_info.Beam != null)
                 {
@@ -411,30 +411,30 @@ namespace CS_Generate_window_frame_Net_m054
             // If no member was inserted, no assembly exists, so naming and numbering are skipped.
             if (_assembly != null)
             {
-                _assembly.AssemblyNumber.Prefix = _main_form.Prefix;
-                _assembly.AssemblyNumber.StartNumber = _main_form.StartNumber;
-                if (_main_form.NameType == FrameGenerator.AssemblyNaming.DescriptionFirst)
+                _assembly.AssemblyNumber.Prefix = _frame_generator.Prefix;
+                _assembly.AssemblyNumber.StartNumber = _frame_generator.StartNumber;
+                if (_frame_generator.NameType == FrameGenerator.AssemblyNaming.DescriptionFirst)
                 {
                     // Take Prefix "W" and Description "Frame". DescriptionFirst gives "Frame_W", and
                     // PrefixFirst gives "W_Frame".
-                    _assembly.Name = _main_form.Description + "_" + _main_form.Prefix;
+                    _assembly.Name = _frame_generator.Description + "_" + _frame_generator.Prefix;
                 }
-                else if (_main_form.NameType == FrameGenerator.AssemblyNaming.PrefixFirst)
+                else if (_frame_generator.NameType == FrameGenerator.AssemblyNaming.PrefixFirst)
                 {
                     // A prefix that already ends in "_" gets no second underscore, so "W_" gives
                     // "W_Frame" and not "W__Frame".
-                    if (_main_form.Prefix.EndsWith("_"))
+                    if (_frame_generator.Prefix.EndsWith("_"))
                     {
-                        _assembly.Name = _main_form.Prefix + _main_form.Description;
+                        _assembly.Name = _frame_generator.Prefix + _frame_generator.Description;
                     }
                     else
                     {
-                        _assembly.Name = _main_form.Prefix + "_" + _main_form.Description;
+                        _assembly.Name = _frame_generator.Prefix + "_" + _frame_generator.Description;
                     }
                 }
                 else
                 {
-                    _assembly.Name = _main_form.NameText;
+                    _assembly.Name = _frame_generator.NameText;
                 }
 
                 // Name and numbering only take effect in the model after Modify. The user property
@@ -452,14 +452,14 @@ namespace CS_Generate_window_frame_Net_m054
         {
             // The Beam links on this row are cleared before rebuilding. Otherwise a link left from
             // an earlier pass would be read as an existing member by _sub_get_local_tr_y_.
-            _main_form.HorizontalGrid[0, size_no].Beam = null;
-            _main_form.HorizontalGrid[1, size_no].Beam = null;
-            _main_form.HorizontalGrid[2, size_no].Beam = null;
+            _frame_generator.HorizontalGrid[0, size_no].Beam = null;
+            _frame_generator.HorizontalGrid[1, size_no].Beam = null;
+            _frame_generator.HorizontalGrid[2, size_no].Beam = null;
             //
 
             int[] _beams = new int[3];
             //見てるやつが存在して
-            if (_main_form.HorizontalGrid[0, size_no].IsActive && _main_form.HorizontalGrid[1, size_no].IsActive && _main_form.HorizontalGrid[2, size_no].IsActive)
+            if (_frame_generator.HorizontalGrid[0, size_no].IsActive && _frame_generator.HorizontalGrid[1, size_no].IsActive && _frame_generator.HorizontalGrid[2, size_no].IsActive)
             {
                 // The run code is a bit mask over the three segments of this line: 4 is segment 0,
                 // 2 is segment 1 and 1 is segment 2. So 7 is one beam over all three, 6 covers
@@ -471,14 +471,14 @@ namespace CS_Generate_window_frame_Net_m054
                 {
                     // A reversed segment whose Source is COLUMN breaks the run at its start, so a
                     // 7 run splits into 4 and 3.
-                    if (_main_form.HorizontalGrid[1, size_no].IsReversed && _main_form.HorizontalGrid[1, size_no].Source == FrameGenerator.SegmentKind.COLUMN)
+                    if (_frame_generator.HorizontalGrid[1, size_no].IsReversed && _frame_generator.HorizontalGrid[1, size_no].Source == FrameGenerator.SegmentKind.COLUMN)
                     {
                         _beams[0] = 4;
                         _beams[1] = 3;
                     }
                 }
                 //
-                if ((size_no == 1 || size_no == 2) && (_main_form.HorizontalGrid[2, size_no].IsReversed && _main_form.HorizontalGrid[2, size_no].Source == FrameGenerator.SegmentKind.COLUMN))
+                if ((size_no == 1 || size_no == 2) && (_frame_generator.HorizontalGrid[2, size_no].IsReversed && _frame_generator.HorizontalGrid[2, size_no].Source == FrameGenerator.SegmentKind.COLUMN))
                 {
                     // If segment 2 also breaks the run, a 7 becomes 6 plus 1, and an already split
                     // 4 + 3 becomes 4 + 2 + 1, with one beam per segment.
@@ -495,42 +495,42 @@ namespace CS_Generate_window_frame_Net_m054
                 }
 
             }
-            else if (_main_form.HorizontalGrid[0, size_no].IsActive && _main_form.HorizontalGrid[1, size_no].IsActive)
+            else if (_frame_generator.HorizontalGrid[0, size_no].IsActive && _frame_generator.HorizontalGrid[1, size_no].IsActive)
             {
                 _beams[0] = 6;
                 //
-                if ((size_no == 1 || size_no == 2) && (_main_form.HorizontalGrid[1, size_no].IsReversed && _main_form.HorizontalGrid[1, size_no].Source == FrameGenerator.SegmentKind.COLUMN))
+                if ((size_no == 1 || size_no == 2) && (_frame_generator.HorizontalGrid[1, size_no].IsReversed && _frame_generator.HorizontalGrid[1, size_no].Source == FrameGenerator.SegmentKind.COLUMN))
                 {
                     _beams[0] = 4;
                     _beams[1] = 2;
                 }
             }
-            else if (_main_form.HorizontalGrid[0, size_no].IsActive && _main_form.HorizontalGrid[2, size_no].IsActive)
+            else if (_frame_generator.HorizontalGrid[0, size_no].IsActive && _frame_generator.HorizontalGrid[2, size_no].IsActive)
             {
                 // Segments 0 and 2 are active but 1 is not, so two separate beams (4 and 1) are
                 // built with no piece between them.
                 _beams[0] = 4;
                 _beams[1] = 1;
             }
-            else if (_main_form.HorizontalGrid[1, size_no].IsActive && _main_form.HorizontalGrid[2, size_no].IsActive)
+            else if (_frame_generator.HorizontalGrid[1, size_no].IsActive && _frame_generator.HorizontalGrid[2, size_no].IsActive)
             {
                 _beams[0] = 3;
                 //
-                if ((size_no == 1 || size_no == 2) && (_main_form.HorizontalGrid[2, size_no].IsReversed && _main_form.HorizontalGrid[2, size_no].Source == FrameGenerator.SegmentKind.COLUMN))
+                if ((size_no == 1 || size_no == 2) && (_frame_generator.HorizontalGrid[2, size_no].IsReversed && _frame_generator.HorizontalGrid[2, size_no].Source == FrameGenerator.SegmentKind.COLUMN))
                 {
                     _beams[0] = 2;
                     _beams[1] = 1;
                 }
             }
-            else if (_main_form.HorizontalGrid[0, size_no].IsActive)
+            else if (_frame_generator.HorizontalGrid[0, size_no].IsActive)
             {
                 _beams[0] = 4;
             }
-            else if (_main_form.HorizontalGrid[1, size_no].IsActive)
+            else if (_frame_generator.HorizontalGrid[1, size_no].IsActive)
             {
                 _beams[0] = 2;
             }
-            else if (_main_form.HorizontalGrid[2, size_no].IsActive)
+            else if (_frame_generator.HorizontalGrid[2, size_no].IsActive)
             {
                 _beams[0] = 1;
             }
@@ -552,18 +552,18 @@ namespace CS_Generate_window_frame_Net_m054
                 {
                     if (size_no == 1)
                     {
-                        _point_1.Y += _main_form.RowOneHeight;
-                        _point_2.Y += _main_form.RowOneHeight;
+                        _point_1.Y += _frame_generator.RowOneHeight;
+                        _point_2.Y += _frame_generator.RowOneHeight;
                     }
                     else if (size_no == 2)
                     {
-                        _point_1.Y += _main_form.RowOneTwoHeight;
-                        _point_2.Y += _main_form.RowOneTwoHeight;
+                        _point_1.Y += _frame_generator.RowOneTwoHeight;
+                        _point_2.Y += _frame_generator.RowOneTwoHeight;
                     }
                     else if (size_no == 3)
                     {
-                        _point_1.Y += _main_form.RowAllHeight;
-                        _point_2.Y += _main_form.RowAllHeight;
+                        _point_1.Y += _frame_generator.RowAllHeight;
+                        _point_2.Y += _frame_generator.RowAllHeight;
                     }
                 }
                 //
@@ -571,9 +571,9 @@ namespace CS_Generate_window_frame_Net_m054
                 {
                     // Bit 1 covers segment 2, which runs from the end of column two
                     // (ColumnWidthOneTwo) to the full width (ColumnWidthAll).
-                    _point_1.X += _main_form.ColumnWidthOneTwo;
-                    _point_2.X += _main_form.ColumnWidthAll;
-                    _check_list.Add(_main_form.HorizontalGrid[2, size_no]);
+                    _point_1.X += _frame_generator.ColumnWidthOneTwo;
+                    _point_2.X += _frame_generator.ColumnWidthAll;
+                    _check_list.Add(_frame_generator.HorizontalGrid[2, size_no]);
                     //
                     if (size_no == 1 || size_no == 2)
                     {
@@ -582,7 +582,7 @@ namespace CS_Generate_window_frame_Net_m054
                         // the cells both below and above.
                         if (size_no != columns)
                         {
-                            if (_main_form.VerticalGrid[3, size_no - 1].IsActive && _main_form.VerticalGrid[3, size_no].IsActive)
+                            if (_frame_generator.VerticalGrid[3, size_no - 1].IsActive && _frame_generator.VerticalGrid[3, size_no].IsActive)
                             {
                                 // The end is pulled back by the full width of the right-hand outer
                                 // column when that column continues through this row. This keeps
@@ -590,7 +590,7 @@ namespace CS_Generate_window_frame_Net_m054
                                 _point_2.X -= _sub_get_local_tr_x_(3, size_no);
                             }
 
-                            if (_main_form.VerticalGrid[2, size_no - 1].IsActive && _main_form.VerticalGrid[2, size_no].IsActive)
+                            if (_frame_generator.VerticalGrid[2, size_no - 1].IsActive && _frame_generator.VerticalGrid[2, size_no].IsActive)
                             {
                                 //第3部材から考えて本数が多すぎる時
 
@@ -615,7 +615,7 @@ namespace CS_Generate_window_frame_Net_m054
                     //
                     if (size_no == 0)
                     {
-                        if (_main_form.VerticalGrid[2, size_no].IsActive)
+                        if (_frame_generator.VerticalGrid[2, size_no].IsActive)
                         {
                             if (global_columns > 2)
                             {
@@ -626,7 +626,7 @@ namespace CS_Generate_window_frame_Net_m054
                     else if (size_no == columns)
                     {
                         //第2本数が多すぎる時
-                        if (_main_form.VerticalGrid[2, size_no - 1].IsActive && global_columns > 2)
+                        if (_frame_generator.VerticalGrid[2, size_no - 1].IsActive && global_columns > 2)
                         {
                             _point_1.X -= _sub_get_local_tr_x_(2, size_no - 1) / 2.0;
                         }
@@ -636,15 +636,15 @@ namespace CS_Generate_window_frame_Net_m054
                 {
                     // Bit 2 covers segment 1, which runs between the ends of column one
                     // (ColumnWidthOne) and column two (ColumnWidthOneTwo).
-                    _point_1.X += _main_form.ColumnWidthOne;
-                    _point_2.X += _main_form.ColumnWidthOneTwo;
-                    _check_list.Add(_main_form.HorizontalGrid[1, size_no]);
+                    _point_1.X += _frame_generator.ColumnWidthOne;
+                    _point_2.X += _frame_generator.ColumnWidthOneTwo;
+                    _check_list.Add(_frame_generator.HorizontalGrid[1, size_no]);
 
                     if (size_no == 1 || size_no == 2)
                     {
                         if (size_no != columns)
                         {
-                            if (_main_form.VerticalGrid[1, size_no - 1].IsActive && _main_form.VerticalGrid[1, size_no].IsActive)
+                            if (_frame_generator.VerticalGrid[1, size_no - 1].IsActive && _frame_generator.VerticalGrid[1, size_no].IsActive)
                             {
                                 //第2から考えて本数が多すぎる時
                                 if (global_columns > 1)
@@ -661,7 +661,7 @@ namespace CS_Generate_window_frame_Net_m054
                                 _point_1.X -= _sub_get_local_tr_x_(1, size_no) / 2.0;
                             }
 
-                            if (_main_form.VerticalGrid[2, size_no - 1].IsActive && _main_form.VerticalGrid[2, size_no].IsActive)
+                            if (_frame_generator.VerticalGrid[2, size_no - 1].IsActive && _frame_generator.VerticalGrid[2, size_no].IsActive)
                             {
                                 //第3から考えて本数が多すぎる時
                                 if (global_columns > 2)
@@ -688,7 +688,7 @@ namespace CS_Generate_window_frame_Net_m054
                     //
                     if (size_no == 0)
                     {
-                        if (_main_form.VerticalGrid[1, size_no].IsActive)
+                        if (_frame_generator.VerticalGrid[1, size_no].IsActive)
                         {
                             //第2から考えて本数が多すぎる時
                             if (global_columns > 1)
@@ -697,7 +697,7 @@ namespace CS_Generate_window_frame_Net_m054
                             }
                         }
                         //
-                        if (_main_form.VerticalGrid[2, size_no].IsActive)
+                        if (_frame_generator.VerticalGrid[2, size_no].IsActive)
                         {
                             //第3から考えて本数が多すぎる時
                             if (global_columns > 2)
@@ -710,7 +710,7 @@ namespace CS_Generate_window_frame_Net_m054
                     else if (size_no == columns)
                     {
                         //第2から考えて本数が多すぎる時
-                        if (_main_form.VerticalGrid[1, size_no - 1].IsActive)
+                        if (_frame_generator.VerticalGrid[1, size_no - 1].IsActive)
                         {
                             if ( global_columns > 1 )
                             {
@@ -718,7 +718,7 @@ namespace CS_Generate_window_frame_Net_m054
                             }
                         }
                         //第3から考えて本数が多すぎる時
-                        if (_main_form.VerticalGrid[2, size_no - 1].IsActive)
+                        if (_frame_generator.VerticalGrid[2, size_no - 1].IsActive)
                         {
                             if ( global_columns > 2)
                             {
@@ -732,22 +732,22 @@ namespace CS_Generate_window_frame_Net_m054
                 {
                     // Bit 3 is segments 1 and 2 as one beam, running from ColumnWidthOne to the
                     // full width.
-                    _point_1.X += _main_form.ColumnWidthOne;
-                    _point_2.X += _main_form.ColumnWidthAll;
-                    _check_list.Add(_main_form.HorizontalGrid[1, size_no]);
-                    _check_list.Add(_main_form.HorizontalGrid[2, size_no]);
+                    _point_1.X += _frame_generator.ColumnWidthOne;
+                    _point_2.X += _frame_generator.ColumnWidthAll;
+                    _check_list.Add(_frame_generator.HorizontalGrid[1, size_no]);
+                    _check_list.Add(_frame_generator.HorizontalGrid[2, size_no]);
 
                     //
                     if (size_no == 1 || size_no == 2)
                     {
                         if (size_no != columns)
                         {
-                            if (_main_form.VerticalGrid[3, size_no - 1].IsActive && _main_form.VerticalGrid[3, size_no].IsActive)
+                            if (_frame_generator.VerticalGrid[3, size_no - 1].IsActive && _frame_generator.VerticalGrid[3, size_no].IsActive)
                             {
                                 _point_2.X -= _sub_get_local_tr_x_(3, size_no);
                             }
 
-                            if (_main_form.VerticalGrid[1, size_no - 1].IsActive && _main_form.VerticalGrid[1, size_no].IsActive)
+                            if (_frame_generator.VerticalGrid[1, size_no - 1].IsActive && _frame_generator.VerticalGrid[1, size_no].IsActive)
                             {
                                 //第2から考えて本数が多すぎる時
                                 if (global_columns > 1)
@@ -769,7 +769,7 @@ namespace CS_Generate_window_frame_Net_m054
                     //
                     if (size_no == 0)
                     {
-                        if (_main_form.VerticalGrid[1, size_no].IsActive)
+                        if (_frame_generator.VerticalGrid[1, size_no].IsActive)
                         {
                             //第2から考えて本数が多すぎる時
                             if (global_columns > 1)
@@ -781,7 +781,7 @@ namespace CS_Generate_window_frame_Net_m054
                     else if (size_no == columns)
                     {
                         //第2から考えて本数が多すぎる時
-                        if (_main_form.VerticalGrid[1, size_no - 1].IsActive && global_columns > 1)
+                        if (_frame_generator.VerticalGrid[1, size_no - 1].IsActive && global_columns > 1)
                         {
                             _point_1.X -= _sub_get_local_tr_x_(1, size_no - 1) / 2.0;
                         }
@@ -790,20 +790,20 @@ namespace CS_Generate_window_frame_Net_m054
                 else if (_beam_no == 4)
                 {
                     // Bit 4 is segment 0 alone, running from the origin to ColumnWidthOne.
-                    _point_2.X += _main_form.ColumnWidthOne;
-                    _check_list.Add(_main_form.HorizontalGrid[0, size_no]);
+                    _point_2.X += _frame_generator.ColumnWidthOne;
+                    _check_list.Add(_frame_generator.HorizontalGrid[0, size_no]);
                     if (size_no == 1 || size_no == 2)
                     {
                         if (size_no != columns)
                         {
-                            if (_main_form.VerticalGrid[0, size_no - 1].IsActive && _main_form.VerticalGrid[0, size_no].IsActive)
+                            if (_frame_generator.VerticalGrid[0, size_no - 1].IsActive && _frame_generator.VerticalGrid[0, size_no].IsActive)
                             {
                                 // The start is pulled in by the full width of the left outer
                                 // column when that column continues through this row.
                                 _point_1.X += _sub_get_local_tr_x_(0, size_no);
                             }
 
-                            if (_main_form.VerticalGrid[1, size_no - 1].IsActive && _main_form.VerticalGrid[1, size_no].IsActive)
+                            if (_frame_generator.VerticalGrid[1, size_no - 1].IsActive && _frame_generator.VerticalGrid[1, size_no].IsActive)
                             {
                                 //第2から考えて本数が多すぎる時
                                 if (global_columns > 1)
@@ -829,7 +829,7 @@ namespace CS_Generate_window_frame_Net_m054
                     //
                     if (size_no == 0)
                     {
-                        if (_main_form.VerticalGrid[1, size_no].IsActive)
+                        if (_frame_generator.VerticalGrid[1, size_no].IsActive)
                         {
                             //第2本数から考えて多すぎる時
                             if (global_columns > 1)
@@ -841,7 +841,7 @@ namespace CS_Generate_window_frame_Net_m054
                     else if (size_no == columns)
                     {
                         //第2本数から考えて多すぎる時
-                        if (_main_form.VerticalGrid[1, size_no - 1].IsActive && global_columns > 1)
+                        if (_frame_generator.VerticalGrid[1, size_no - 1].IsActive && global_columns > 1)
                         {
                             _point_2.X += _sub_get_local_tr_x_(1, size_no - 1) / 2.0;
                         }
@@ -851,19 +851,19 @@ namespace CS_Generate_window_frame_Net_m054
                 {
                     // Bit 6 is segments 0 and 1 as one beam, running from the origin to
                     // ColumnWidthOneTwo.
-                    _point_2.X += _main_form.ColumnWidthOneTwo;
-                    _check_list.Add(_main_form.HorizontalGrid[0, size_no]);
-                    _check_list.Add(_main_form.HorizontalGrid[1, size_no]);
+                    _point_2.X += _frame_generator.ColumnWidthOneTwo;
+                    _check_list.Add(_frame_generator.HorizontalGrid[0, size_no]);
+                    _check_list.Add(_frame_generator.HorizontalGrid[1, size_no]);
                     if (size_no == 1 || size_no == 2)
                     {
                         if (size_no != columns)
                         {
-                            if (_main_form.VerticalGrid[0, size_no - 1].IsActive && _main_form.VerticalGrid[0, size_no].IsActive)
+                            if (_frame_generator.VerticalGrid[0, size_no - 1].IsActive && _frame_generator.VerticalGrid[0, size_no].IsActive)
                             {
                                 _point_1.X += _sub_get_local_tr_x_(0, size_no);
                             }
 
-                            if (_main_form.VerticalGrid[2, size_no - 1].IsActive && _main_form.VerticalGrid[2, size_no].IsActive)
+                            if (_frame_generator.VerticalGrid[2, size_no - 1].IsActive && _frame_generator.VerticalGrid[2, size_no].IsActive)
                             {
                                 //第3から考えて本数が多すぎる時
                                 if (global_columns > 2)
@@ -889,7 +889,7 @@ namespace CS_Generate_window_frame_Net_m054
                     //
                     if (size_no == 0)
                     {
-                        if (_main_form.VerticalGrid[2, size_no].IsActive)
+                        if (_frame_generator.VerticalGrid[2, size_no].IsActive)
                         {
                             //第3本数が多すぎる時
                             if (global_columns > 2)
@@ -901,7 +901,7 @@ namespace CS_Generate_window_frame_Net_m054
                     else if (size_no == columns)
                     {
                         //第3本数が多すぎる時
-                        if (_main_form.VerticalGrid[2, size_no - 1].IsActive && global_columns > 2)
+                        if (_frame_generator.VerticalGrid[2, size_no - 1].IsActive && global_columns > 2)
                         {
                             _point_2.X += _sub_get_local_tr_x_(2, size_no - 1) / 2.0;
                         }
@@ -911,20 +911,20 @@ namespace CS_Generate_window_frame_Net_m054
                 {
                     // Bit 7 is all three segments. Only the two outer column lines trim it,
                     // because an inner column would be crossed and not butted.
-                    _point_2.X += _main_form.ColumnWidthAll;
-                    _check_list.Add(_main_form.HorizontalGrid[0, size_no]);
-                    _check_list.Add(_main_form.HorizontalGrid[1, size_no]);
-                    _check_list.Add(_main_form.HorizontalGrid[2, size_no]);
+                    _point_2.X += _frame_generator.ColumnWidthAll;
+                    _check_list.Add(_frame_generator.HorizontalGrid[0, size_no]);
+                    _check_list.Add(_frame_generator.HorizontalGrid[1, size_no]);
+                    _check_list.Add(_frame_generator.HorizontalGrid[2, size_no]);
                     if (size_no == 1 || size_no == 2)
                     {
                         if (size_no != columns)
                         {
-                            if (_main_form.VerticalGrid[0, size_no - 1].IsActive && _main_form.VerticalGrid[0, size_no].IsActive)
+                            if (_frame_generator.VerticalGrid[0, size_no - 1].IsActive && _frame_generator.VerticalGrid[0, size_no].IsActive)
                             {
                                 _point_1.X += _sub_get_local_tr_x_(0, size_no);
                             }
 
-                            if (_main_form.VerticalGrid[3, size_no - 1].IsActive && _main_form.VerticalGrid[3, size_no].IsActive)
+                            if (_frame_generator.VerticalGrid[3, size_no - 1].IsActive && _frame_generator.VerticalGrid[3, size_no].IsActive)
                             {
                                 _point_2.X -= _sub_get_local_tr_x_(3, size_no);
                             }
@@ -932,7 +932,7 @@ namespace CS_Generate_window_frame_Net_m054
                     }
                 }
                 //
-                LabelSettings _beam_info = _main_form.Components[_check_list[0].Level];
+                LabelSettings _beam_info = _frame_generator.Components[_check_list[0].Level];
                 //
                 if ( size_no == 0 )
                 {
@@ -966,14 +966,14 @@ namespace CS_Generate_window_frame_Net_m054
         {
             // The Beam links on this column line are cleared before rebuilding. Otherwise
             // _sub_get_local_tr_x_ and the assembly pass would see stale members.
-            _main_form.VerticalGrid[size_no, 0].Beam = null;
-            _main_form.VerticalGrid[size_no, 1].Beam = null;
-            _main_form.VerticalGrid[size_no, 2].Beam = null;
+            _frame_generator.VerticalGrid[size_no, 0].Beam = null;
+            _frame_generator.VerticalGrid[size_no, 1].Beam = null;
+            _frame_generator.VerticalGrid[size_no, 2].Beam = null;
 
             int[] _beams = new int[3];
 
             //見てるやつが存在して　ずれがあるなら
-            if (_main_form.VerticalGrid[size_no, 0].IsActive && _main_form.VerticalGrid[size_no, 1].IsActive && _main_form.VerticalGrid[size_no , 2].IsActive)
+            if (_frame_generator.VerticalGrid[size_no, 0].IsActive && _frame_generator.VerticalGrid[size_no, 1].IsActive && _frame_generator.VerticalGrid[size_no , 2].IsActive)
             {
                 // The same mask applies as for horizontals: 4, 2 and 1 stand for the vertical
                 // segments of rows 0, 1 and 2. Here the split is triggered by a reversed segment
@@ -982,14 +982,14 @@ namespace CS_Generate_window_frame_Net_m054
                 //
                 if (size_no == 1 || size_no == 2)
                 {
-                    if (_main_form.VerticalGrid[size_no , 0].IsReversed && _main_form.VerticalGrid[size_no, 0].Source == FrameGenerator.SegmentKind.ROW)
+                    if (_frame_generator.VerticalGrid[size_no , 0].IsReversed && _frame_generator.VerticalGrid[size_no, 0].Source == FrameGenerator.SegmentKind.ROW)
                     {
                         _beams[0] = 4;
                         _beams[1] = 3;
                     }
                 }
                 //
-                if ((size_no == 1 || size_no == 2) && ( _main_form.VerticalGrid[size_no, 1].IsReversed && _main_form.VerticalGrid[size_no, 1].Source == FrameGenerator.SegmentKind.ROW )  )
+                if ((size_no == 1 || size_no == 2) && ( _frame_generator.VerticalGrid[size_no, 1].IsReversed && _frame_generator.VerticalGrid[size_no, 1].Source == FrameGenerator.SegmentKind.ROW )  )
                 {
                     if (_beams[0] == 7)
                     {
@@ -1004,40 +1004,40 @@ namespace CS_Generate_window_frame_Net_m054
                 }
 
             }
-            else if (_main_form.VerticalGrid[size_no, 0].IsActive && _main_form.VerticalGrid[size_no, 1].IsActive)
+            else if (_frame_generator.VerticalGrid[size_no, 0].IsActive && _frame_generator.VerticalGrid[size_no, 1].IsActive)
             {
                 _beams[0] = 6;
                 //
-                if ((size_no == 1 || size_no == 2) && (_main_form.VerticalGrid[size_no, 0].IsReversed && _main_form.VerticalGrid[size_no, 0].Source == FrameGenerator.SegmentKind.ROW))
+                if ((size_no == 1 || size_no == 2) && (_frame_generator.VerticalGrid[size_no, 0].IsReversed && _frame_generator.VerticalGrid[size_no, 0].Source == FrameGenerator.SegmentKind.ROW))
                 {
                     _beams[0] = 4;
                     _beams[1] = 2;
                 }
             }
-            else if (_main_form.VerticalGrid[size_no, 0].IsActive && _main_form.VerticalGrid[size_no, 2].IsActive)
+            else if (_frame_generator.VerticalGrid[size_no, 0].IsActive && _frame_generator.VerticalGrid[size_no, 2].IsActive)
             {
                 _beams[0] = 4;
                 _beams[1] = 1;
             }
-            else if (_main_form.VerticalGrid[size_no, 1].IsActive && _main_form.VerticalGrid[size_no, 2].IsActive)
+            else if (_frame_generator.VerticalGrid[size_no, 1].IsActive && _frame_generator.VerticalGrid[size_no, 2].IsActive)
             {
                 _beams[0] = 3;
                 //
-                if ((size_no == 1 || size_no == 2) && (_main_form.VerticalGrid[size_no, 1].IsReversed && _main_form.VerticalGrid[size_no, 1].Source == FrameGenerator.SegmentKind.ROW))
+                if ((size_no == 1 || size_no == 2) && (_frame_generator.VerticalGrid[size_no, 1].IsReversed && _frame_generator.VerticalGrid[size_no, 1].Source == FrameGenerator.SegmentKind.ROW))
                 {
                     _beams[0] = 2;
                     _beams[1] = 1;
                 }
             }
-            else if (_main_form.VerticalGrid[size_no, 0].IsActive)
+            else if (_frame_generator.VerticalGrid[size_no, 0].IsActive)
             {
                 _beams[0] = 4;
             }
-            else if (_main_form.VerticalGrid[size_no, 1].IsActive)
+            else if (_frame_generator.VerticalGrid[size_no, 1].IsActive)
             {
                 _beams[0] = 2;
             }
-            else if (_main_form.VerticalGrid[size_no, 2].IsActive)
+            else if (_frame_generator.VerticalGrid[size_no, 2].IsActive)
             {
                 _beams[0] = 1;
             }
@@ -1058,39 +1058,39 @@ namespace CS_Generate_window_frame_Net_m054
                 {
                     if (size_no == 1)
                     {
-                        _point_1.X += _main_form.ColumnWidthOne;
-                        _point_2.X += _main_form.ColumnWidthOne;
+                        _point_1.X += _frame_generator.ColumnWidthOne;
+                        _point_2.X += _frame_generator.ColumnWidthOne;
                     }
                     else if (size_no == 2)
                     {
-                        _point_1.X += _main_form.ColumnWidthOneTwo;
-                        _point_2.X += _main_form.ColumnWidthOneTwo;
+                        _point_1.X += _frame_generator.ColumnWidthOneTwo;
+                        _point_2.X += _frame_generator.ColumnWidthOneTwo;
                     }
                     else if (size_no == 3)
                     {
-                        _point_1.X += _main_form.ColumnWidthAll;
-                        _point_2.X += _main_form.ColumnWidthAll;
+                        _point_1.X += _frame_generator.ColumnWidthAll;
+                        _point_2.X += _frame_generator.ColumnWidthAll;
                     }
                 }
                 //
                 if (_beam_no == 1)
                 {
-                    _point_1.Y += _main_form.RowOneTwoHeight;
-                    _point_2.Y += _main_form.RowAllHeight;
-                    _check_list.Add(_main_form.VerticalGrid[size_no , 2]);
+                    _point_1.Y += _frame_generator.RowOneTwoHeight;
+                    _point_2.Y += _frame_generator.RowAllHeight;
+                    _check_list.Add(_frame_generator.VerticalGrid[size_no , 2]);
                     //
                     if (size_no > 0)
                     {
                         // A vertical is trimmed where a horizontal meets it from either side. On
                         // column line 3 there is no cell to the right, so only the left cell is
                         // checked.
-                        if (_main_form.HorizontalGrid[size_no - 1, 2].IsActive || (size_no != 3 && _main_form.HorizontalGrid[size_no, 2].IsActive))
+                        if (_frame_generator.HorizontalGrid[size_no - 1, 2].IsActive || (size_no != 3 && _frame_generator.HorizontalGrid[size_no, 2].IsActive))
                         {
                             // Inner rows are centred on their line, so the start only clears half
                             // the horizontal depth.
                             _point_1.Y += _sub_get_local_tr_y_(size_no, 2) / 2.0;
                         }
-                        if (_main_form.HorizontalGrid[size_no - 1, 3].IsActive || (size_no != 3 && _main_form.HorizontalGrid[size_no, 3].IsActive))
+                        if (_frame_generator.HorizontalGrid[size_no - 1, 3].IsActive || (size_no != 3 && _frame_generator.HorizontalGrid[size_no, 3].IsActive))
                         {
                             // The top row horizontal was placed below the top line, so its full
                             // depth is removed from the vertical end.
@@ -1099,11 +1099,11 @@ namespace CS_Generate_window_frame_Net_m054
                     }
                     else
                     {
-                        if (_main_form.HorizontalGrid[size_no, 2].IsActive)
+                        if (_frame_generator.HorizontalGrid[size_no, 2].IsActive)
                         {
                             _point_1.Y += _sub_get_local_tr_y_(size_no, 2) / 2.0;
                         }
-                        if (_main_form.HorizontalGrid[size_no, 3].IsActive)
+                        if (_frame_generator.HorizontalGrid[size_no, 3].IsActive)
                         {
                             _point_2.Y -= _sub_get_local_tr_y_(size_no, 3);
                         }
@@ -1111,18 +1111,18 @@ namespace CS_Generate_window_frame_Net_m054
                 }
                 else if (_beam_no == 2)
                 {
-                    _point_1.Y += _main_form.RowOneHeight;
-                    _point_2.Y += _main_form.RowOneTwoHeight;
-                    _check_list.Add(_main_form.VerticalGrid[size_no, 1]);
+                    _point_1.Y += _frame_generator.RowOneHeight;
+                    _point_2.Y += _frame_generator.RowOneTwoHeight;
+                    _check_list.Add(_frame_generator.VerticalGrid[size_no, 1]);
                     //
                     if (size_no > 0)
                     {
-                        if (_main_form.HorizontalGrid[size_no - 1, 1].IsActive || (size_no != 3 && _main_form.HorizontalGrid[size_no, 1].IsActive))
+                        if (_frame_generator.HorizontalGrid[size_no - 1, 1].IsActive || (size_no != 3 && _frame_generator.HorizontalGrid[size_no, 1].IsActive))
                         {
                             _point_1.Y += _sub_get_local_tr_y_(size_no, 1) / 2.0;
 
                         }
-                        if (_main_form.HorizontalGrid[size_no - 1, 2].IsActive || (size_no != 3 && _main_form.HorizontalGrid[size_no, 2].IsActive))
+                        if (_frame_generator.HorizontalGrid[size_no - 1, 2].IsActive || (size_no != 3 && _frame_generator.HorizontalGrid[size_no, 2].IsActive))
                         {
                             // When three or more row lines are in use, the middle horizontal is
                             // centred and only half its depth is removed. Otherwise the full depth
@@ -1139,7 +1139,7 @@ namespace CS_Generate_window_frame_Net_m054
                     }
                     else
                     {
-                        if (_main_form.HorizontalGrid[size_no, 1].IsActive)
+                        if (_frame_generator.HorizontalGrid[size_no, 1].IsActive)
                         {
                             _point_1.Y += _sub_get_local_tr_y_(size_no, 1) / 2.0;
                         }
@@ -1158,30 +1158,30 @@ namespace CS_Generate_window_frame_Net_m054
                 }
                 else if (_beam_no == 3)
                 {
-                    _point_1.Y += _main_form.RowOneHeight;
-                    _point_2.Y += _main_form.RowAllHeight;
-                    _check_list.Add(_main_form.VerticalGrid[size_no, 1]);
-                    _check_list.Add(_main_form.VerticalGrid[size_no, 2]);
+                    _point_1.Y += _frame_generator.RowOneHeight;
+                    _point_2.Y += _frame_generator.RowAllHeight;
+                    _check_list.Add(_frame_generator.VerticalGrid[size_no, 1]);
+                    _check_list.Add(_frame_generator.VerticalGrid[size_no, 2]);
                     //
                     if (size_no > 0)
                     {
-                        if (_main_form.HorizontalGrid[size_no - 1, 1].IsActive || (size_no != 3 && _main_form.HorizontalGrid[size_no, 1].IsActive))
+                        if (_frame_generator.HorizontalGrid[size_no - 1, 1].IsActive || (size_no != 3 && _frame_generator.HorizontalGrid[size_no, 1].IsActive))
                         {
                             _point_1.Y += _sub_get_local_tr_y_(size_no, 1) / 2.0;
 
                         }
-                        if (_main_form.HorizontalGrid[size_no - 1, 3].IsActive || (size_no != 3 && _main_form.HorizontalGrid[size_no, 3].IsActive))
+                        if (_frame_generator.HorizontalGrid[size_no - 1, 3].IsActive || (size_no != 3 && _frame_generator.HorizontalGrid[size_no, 3].IsActive))
                         {
                             _point_2.Y -= _sub_get_local_tr_y_(size_no, 3);
                         }
                     }
                     else
                     {
-                        if (_main_form.HorizontalGrid[size_no, 1].IsActive)
+                        if (_frame_generator.HorizontalGrid[size_no, 1].IsActive)
                         {
                             _point_1.Y += _sub_get_local_tr_y_(size_no, 1) / 2.0;
                         }
-                        if (_main_form.HorizontalGrid[size_no, 3].IsActive)
+                        if (_frame_generator.HorizontalGrid[size_no, 3].IsActive)
                         {
                             _point_2.Y -= _sub_get_local_tr_y_(size_no, 3);
                         }
@@ -1189,17 +1189,17 @@ namespace CS_Generate_window_frame_Net_m054
                 }
                 else if (_beam_no == 4)
                 {
-                    _point_2.Y += _main_form.RowOneHeight;
-                    _check_list.Add(_main_form.VerticalGrid[size_no, 0]);
+                    _point_2.Y += _frame_generator.RowOneHeight;
+                    _check_list.Add(_frame_generator.VerticalGrid[size_no, 0]);
                     if (size_no > 0)
                     {
-                        if (_main_form.HorizontalGrid[size_no - 1, 0].IsActive || (size_no != 3 && _main_form.HorizontalGrid[size_no, 0].IsActive))
+                        if (_frame_generator.HorizontalGrid[size_no - 1, 0].IsActive || (size_no != 3 && _frame_generator.HorizontalGrid[size_no, 0].IsActive))
                         {
                             // The bottom horizontal sits fully above Y = 0, so a vertical starting
                             // there clears its whole depth.
                             _point_1.Y += _sub_get_local_tr_y_(size_no, 0);
                         }
-                        if (_main_form.HorizontalGrid[size_no - 1, 1].IsActive || (size_no != 3 && _main_form.HorizontalGrid[size_no, 1].IsActive))
+                        if (_frame_generator.HorizontalGrid[size_no - 1, 1].IsActive || (size_no != 3 && _frame_generator.HorizontalGrid[size_no, 1].IsActive))
                         {
                             if (columns > 1)
                             {
@@ -1214,11 +1214,11 @@ namespace CS_Generate_window_frame_Net_m054
                     }
                     else
                     {
-                        if (_main_form.HorizontalGrid[size_no, 0].IsActive)
+                        if (_frame_generator.HorizontalGrid[size_no, 0].IsActive)
                         {
                             _point_1.Y += _sub_get_local_tr_y_(size_no, 0);
                         }
-                        if (_main_form.HorizontalGrid[size_no, 1].IsActive)
+                        if (_frame_generator.HorizontalGrid[size_no, 1].IsActive)
                         {
                             if (columns > 1)
                             {
@@ -1233,16 +1233,16 @@ namespace CS_Generate_window_frame_Net_m054
                 }
                 else if (_beam_no == 6)
                 {
-                    _point_2.Y += _main_form.RowOneTwoHeight;
-                    _check_list.Add(_main_form.VerticalGrid[size_no, 0]);
-                    _check_list.Add(_main_form.VerticalGrid[size_no , 1]);
+                    _point_2.Y += _frame_generator.RowOneTwoHeight;
+                    _check_list.Add(_frame_generator.VerticalGrid[size_no, 0]);
+                    _check_list.Add(_frame_generator.VerticalGrid[size_no , 1]);
                     if (size_no > 0)
                     {
-                        if (_main_form.HorizontalGrid[size_no - 1, 0].IsActive || (size_no != 3 && _main_form.HorizontalGrid[size_no, 0].IsActive))
+                        if (_frame_generator.HorizontalGrid[size_no - 1, 0].IsActive || (size_no != 3 && _frame_generator.HorizontalGrid[size_no, 0].IsActive))
                         {
                             _point_1.Y += _sub_get_local_tr_y_(size_no, 0);
                         }
-                        if (_main_form.HorizontalGrid[size_no - 1, 2].IsActive || (size_no != 3 && _main_form.HorizontalGrid[size_no, 2].IsActive))
+                        if (_frame_generator.HorizontalGrid[size_no - 1, 2].IsActive || (size_no != 3 && _frame_generator.HorizontalGrid[size_no, 2].IsActive))
                         {
                             if (columns > 2)
                             {
@@ -1256,11 +1256,11 @@ namespace CS_Generate_window_frame_Net_m054
                     }
                     else
                     {
-                        if (_main_form.HorizontalGrid[size_no, 0].IsActive)
+                        if (_frame_generator.HorizontalGrid[size_no, 0].IsActive)
                         {
                             _point_1.Y += _sub_get_local_tr_y_(size_no, 0);
                         }
-                        if (_main_form.HorizontalGrid[size_no, 2].IsActive)
+                        if (_frame_generator.HorizontalGrid[size_no, 2].IsActive)
                         {
                             if (columns > 2)
                             {
@@ -1275,35 +1275,35 @@ namespace CS_Generate_window_frame_Net_m054
                 }
                 else if (_beam_no == 7)
                 {
-                    _point_2.Y += _main_form.RowAllHeight;
-                    _check_list.Add(_main_form.VerticalGrid[size_no, 0]);
-                    _check_list.Add(_main_form.VerticalGrid[size_no, 1]);
-                    _check_list.Add(_main_form.VerticalGrid[size_no, 2]);
+                    _point_2.Y += _frame_generator.RowAllHeight;
+                    _check_list.Add(_frame_generator.VerticalGrid[size_no, 0]);
+                    _check_list.Add(_frame_generator.VerticalGrid[size_no, 1]);
+                    _check_list.Add(_frame_generator.VerticalGrid[size_no, 2]);
                     if (size_no > 0)
                     {
-                        if (_main_form.HorizontalGrid[size_no - 1, 0].IsActive || (size_no != 3 && _main_form.HorizontalGrid[size_no, 0].IsActive))
+                        if (_frame_generator.HorizontalGrid[size_no - 1, 0].IsActive || (size_no != 3 && _frame_generator.HorizontalGrid[size_no, 0].IsActive))
                         {
                             _point_1.Y += _sub_get_local_tr_y_(size_no, 0);
                         }
-                        if (_main_form.HorizontalGrid[size_no - 1, 3].IsActive || (size_no != 3 && _main_form.HorizontalGrid[size_no, 3].IsActive))
+                        if (_frame_generator.HorizontalGrid[size_no - 1, 3].IsActive || (size_no != 3 && _frame_generator.HorizontalGrid[size_no, 3].IsActive))
                         {
                             _point_2.Y -= _sub_get_local_tr_y_(size_no, 3);
                         }
                     }
                     else
                     {
-                        if (_main_form.HorizontalGrid[size_no, 0].IsActive)
+                        if (_frame_generator.HorizontalGrid[size_no, 0].IsActive)
                         {
                             _point_1.Y += _sub_get_local_tr_y_(size_no, 0);
                         }
-                        if (_main_form.HorizontalGrid[size_no, 3].IsActive)
+                        if (_frame_generator.HorizontalGrid[size_no, 3].IsActive)
                         {
                             _point_2.Y -= _sub_get_local_tr_y_(size_no, 3);
                         }
                     }
                 }
                 //
-                LabelSettings _beam_info = _main_form.Components[_check_list[0].Level];
+                LabelSettings _beam_info = _frame_generator.Components[_check_list[0].Level];
                 //
                 if (size_no == 0)
                 {
@@ -1338,18 +1338,18 @@ namespace CS_Generate_window_frame_Net_m054
                 // here. If these three copies disagree, a merged beam would take a profile from
                 // the wrong segment.
                 int[] _columns = new int[3];
-                if (_main_form.HorizontalGrid[0, _loop1].IsActive && _main_form.HorizontalGrid[1, _loop1].IsActive && _main_form.HorizontalGrid[2, _loop1].IsActive)
+                if (_frame_generator.HorizontalGrid[0, _loop1].IsActive && _frame_generator.HorizontalGrid[1, _loop1].IsActive && _frame_generator.HorizontalGrid[2, _loop1].IsActive)
                 {
                     _columns[0] = 7;
                     if (_loop1 == 1 || _loop1 == 2)
                     {
-                        if (_main_form.HorizontalGrid[1, _loop1].IsReversed && _main_form.HorizontalGrid[1, _loop1].Source == FrameGenerator.SegmentKind.COLUMN)
+                        if (_frame_generator.HorizontalGrid[1, _loop1].IsReversed && _frame_generator.HorizontalGrid[1, _loop1].Source == FrameGenerator.SegmentKind.COLUMN)
                         {
                             _columns[0] = 4;
                             _columns[1] = 3;
                         }
                     }
-                    if ((_loop1 == 1 || _loop1 == 2) && (_main_form.HorizontalGrid[2, _loop1].IsReversed && _main_form.HorizontalGrid[2, _loop1].Source == FrameGenerator.SegmentKind.COLUMN))
+                    if ((_loop1 == 1 || _loop1 == 2) && (_frame_generator.HorizontalGrid[2, _loop1].IsReversed && _frame_generator.HorizontalGrid[2, _loop1].Source == FrameGenerator.SegmentKind.COLUMN))
                     {
                         if (_columns[0] == 7)
                         {
@@ -1363,38 +1363,38 @@ namespace CS_Generate_window_frame_Net_m054
                         }
                     }
                 }
-                else if (_main_form.HorizontalGrid[0, _loop1].IsActive && _main_form.HorizontalGrid[1, _loop1].IsActive)
+                else if (_frame_generator.HorizontalGrid[0, _loop1].IsActive && _frame_generator.HorizontalGrid[1, _loop1].IsActive)
                 {
                     _columns[0] = 6;
-                    if ((_loop1 == 1 || _loop1 == 2) && (_main_form.HorizontalGrid[1, _loop1].IsReversed && _main_form.HorizontalGrid[1, _loop1].Source == FrameGenerator.SegmentKind.COLUMN))
+                    if ((_loop1 == 1 || _loop1 == 2) && (_frame_generator.HorizontalGrid[1, _loop1].IsReversed && _frame_generator.HorizontalGrid[1, _loop1].Source == FrameGenerator.SegmentKind.COLUMN))
                     {
                         _columns[0] = 4;
                         _columns[1] = 2;
                     }
                 }
-                else if (_main_form.HorizontalGrid[0, _loop1].IsActive && _main_form.HorizontalGrid[2, _loop1].IsActive)
+                else if (_frame_generator.HorizontalGrid[0, _loop1].IsActive && _frame_generator.HorizontalGrid[2, _loop1].IsActive)
                 {
                     _columns[0] = 4;
                     _columns[1] = 1;
                 }
-                else if (_main_form.HorizontalGrid[1, _loop1].IsActive && _main_form.HorizontalGrid[2, _loop1].IsActive)
+                else if (_frame_generator.HorizontalGrid[1, _loop1].IsActive && _frame_generator.HorizontalGrid[2, _loop1].IsActive)
                 {
                     _columns[0] = 3;
-                    if ((_loop1 == 1 || _loop1 == 2) && (_main_form.HorizontalGrid[2, _loop1].IsReversed && _main_form.HorizontalGrid[2, _loop1].Source == FrameGenerator.SegmentKind.COLUMN))
+                    if ((_loop1 == 1 || _loop1 == 2) && (_frame_generator.HorizontalGrid[2, _loop1].IsReversed && _frame_generator.HorizontalGrid[2, _loop1].Source == FrameGenerator.SegmentKind.COLUMN))
                     {
                         _columns[0] = 2;
                         _columns[1] = 1;
                     }
                 }
-                else if (_main_form.HorizontalGrid[0, _loop1].IsActive)
+                else if (_frame_generator.HorizontalGrid[0, _loop1].IsActive)
                 {
                     _columns[0] = 4;
                 }
-                else if (_main_form.HorizontalGrid[1, _loop1].IsActive)
+                else if (_frame_generator.HorizontalGrid[1, _loop1].IsActive)
                 {
                     _columns[0] = 2;
                 }
-                else if (_main_form.HorizontalGrid[2, _loop1].IsActive)
+                else if (_frame_generator.HorizontalGrid[2, _loop1].IsActive)
                 {
                     _columns[0] = 1;
                 }
@@ -1408,18 +1408,18 @@ namespace CS_Generate_window_frame_Net_m054
                     {
                         // A run of segments 1 and 2 takes the Level of segment 1, which is the
                         // first entry in that run's check list.
-                        _main_form.HorizontalGrid[2, _loop1].Level = _main_form.HorizontalGrid[1, _loop1].Level;
+                        _frame_generator.HorizontalGrid[2, _loop1].Level = _frame_generator.HorizontalGrid[1, _loop1].Level;
                     }
                     else if (_beam_no == 6)
                     {
                         // A run of segments 0 and 1 takes the Level of segment 0.
-                        _main_form.HorizontalGrid[1, _loop1].Level = _main_form.HorizontalGrid[0, _loop1].Level;
+                        _frame_generator.HorizontalGrid[1, _loop1].Level = _frame_generator.HorizontalGrid[0, _loop1].Level;
                     }
                     else if (_beam_no == 7)
                     {
                         // A full run takes the Level of segment 0 for all three segments.
-                        _main_form.HorizontalGrid[1, _loop1].Level = _main_form.HorizontalGrid[0, _loop1].Level;
-                        _main_form.HorizontalGrid[2, _loop1].Level = _main_form.HorizontalGrid[0, _loop1].Level;
+                        _frame_generator.HorizontalGrid[1, _loop1].Level = _frame_generator.HorizontalGrid[0, _loop1].Level;
+                        _frame_generator.HorizontalGrid[2, _loop1].Level = _frame_generator.HorizontalGrid[0, _loop1].Level;
                     }
                 }
             }
@@ -1427,18 +1427,18 @@ namespace CS_Generate_window_frame_Net_m054
             for (int _loop2 = 0; _loop2 < 4; ++_loop2)
             {
                 int[] _columns = new int[3];
-                if (_main_form.VerticalGrid[_loop2, 0].IsActive && _main_form.VerticalGrid[_loop2, 1].IsActive && _main_form.VerticalGrid[_loop2, 2].IsActive)
+                if (_frame_generator.VerticalGrid[_loop2, 0].IsActive && _frame_generator.VerticalGrid[_loop2, 1].IsActive && _frame_generator.VerticalGrid[_loop2, 2].IsActive)
                 {
                     _columns[0] = 7;
                     if (_loop2 == 1 || _loop2 == 2)
                     {
-                        if (_main_form.VerticalGrid[_loop2, 0].IsReversed && _main_form.VerticalGrid[_loop2, 0].Source == FrameGenerator.SegmentKind.ROW)
+                        if (_frame_generator.VerticalGrid[_loop2, 0].IsReversed && _frame_generator.VerticalGrid[_loop2, 0].Source == FrameGenerator.SegmentKind.ROW)
                         {
                             _columns[0] = 4;
                             _columns[1] = 3;
                         }
                     }
-                    if ((_loop2 == 1 || _loop2 == 2) && (_main_form.VerticalGrid[_loop2, 1].IsReversed && _main_form.VerticalGrid[_loop2, 1].Source == FrameGenerator.SegmentKind.ROW))
+                    if ((_loop2 == 1 || _loop2 == 2) && (_frame_generator.VerticalGrid[_loop2, 1].IsReversed && _frame_generator.VerticalGrid[_loop2, 1].Source == FrameGenerator.SegmentKind.ROW))
                     {
                         if (_columns[0] == 7)
                         {
@@ -1452,38 +1452,38 @@ namespace CS_Generate_window_frame_Net_m054
                         }
                     }
                 }
-                else if (_main_form.VerticalGrid[_loop2, 0].IsActive && _main_form.VerticalGrid[_loop2, 1].IsActive)
+                else if (_frame_generator.VerticalGrid[_loop2, 0].IsActive && _frame_generator.VerticalGrid[_loop2, 1].IsActive)
                 {
                     _columns[0] = 6;
-                    if ((_loop2 == 1 || _loop2 == 2) && (_main_form.VerticalGrid[_loop2, 0].IsReversed && _main_form.VerticalGrid[_loop2, 0].Source == FrameGenerator.SegmentKind.ROW))
+                    if ((_loop2 == 1 || _loop2 == 2) && (_frame_generator.VerticalGrid[_loop2, 0].IsReversed && _frame_generator.VerticalGrid[_loop2, 0].Source == FrameGenerator.SegmentKind.ROW))
                     {
                         _columns[0] = 4;
                         _columns[1] = 2;
                     }
                 }
-                else if (_main_form.VerticalGrid[_loop2, 0].IsActive && _main_form.VerticalGrid[_loop2, 2].IsActive)
+                else if (_frame_generator.VerticalGrid[_loop2, 0].IsActive && _frame_generator.VerticalGrid[_loop2, 2].IsActive)
                 {
                     _columns[0] = 4;
                     _columns[1] = 1;
                 }
-                else if (_main_form.VerticalGrid[_loop2, 1].IsActive && _main_form.VerticalGrid[_loop2, 2].IsActive)
+                else if (_frame_generator.VerticalGrid[_loop2, 1].IsActive && _frame_generator.VerticalGrid[_loop2, 2].IsActive)
                 {
                     _columns[0] = 3;
-                    if ((_loop2 == 1 || _loop2 == 2) && (_main_form.VerticalGrid[_loop2, 1].IsReversed && _main_form.VerticalGrid[_loop2, 1].Source == FrameGenerator.SegmentKind.ROW))
+                    if ((_loop2 == 1 || _loop2 == 2) && (_frame_generator.VerticalGrid[_loop2, 1].IsReversed && _frame_generator.VerticalGrid[_loop2, 1].Source == FrameGenerator.SegmentKind.ROW))
                     {
                         _columns[0] = 2;
                         _columns[1] = 1;
                     }
                 }
-                else if (_main_form.VerticalGrid[_loop2, 0].IsActive)
+                else if (_frame_generator.VerticalGrid[_loop2, 0].IsActive)
                 {
                     _columns[0] = 4;
                 }
-                else if (_main_form.VerticalGrid[_loop2, 1].IsActive)
+                else if (_frame_generator.VerticalGrid[_loop2, 1].IsActive)
                 {
                     _columns[0] = 2;
                 }
-                else if (_main_form.VerticalGrid[_loop2, 2].IsActive)
+                else if (_frame_generator.VerticalGrid[_loop2, 2].IsActive)
                 {
                     _columns[0] = 1;
                 }
@@ -1497,16 +1497,16 @@ namespace CS_Generate_window_frame_Net_m054
                     {
                         // Vertical runs copy the Level upward from their lowest segment, in the
                         // same way as the horizontals.
-                        _main_form.VerticalGrid[_loop2, 2].Level = _main_form.VerticalGrid[_loop2, 1].Level;
+                        _frame_generator.VerticalGrid[_loop2, 2].Level = _frame_generator.VerticalGrid[_loop2, 1].Level;
                     }
                     else if (_beam_no == 6)
                     {
-                        _main_form.VerticalGrid[_loop2, 1].Level = _main_form.VerticalGrid[_loop2, 0].Level;
+                        _frame_generator.VerticalGrid[_loop2, 1].Level = _frame_generator.VerticalGrid[_loop2, 0].Level;
                     }
                     else if (_beam_no == 7)
                     {
-                        _main_form.VerticalGrid[_loop2, 1].Level = _main_form.VerticalGrid[_loop2, 0].Level;
-                        _main_form.VerticalGrid[_loop2, 2].Level = _main_form.VerticalGrid[_loop2, 0].Level;
+                        _frame_generator.VerticalGrid[_loop2, 1].Level = _frame_generator.VerticalGrid[_loop2, 0].Level;
+                        _frame_generator.VerticalGrid[_loop2, 2].Level = _frame_generator.VerticalGrid[_loop2, 0].Level;
                     }
                 }
             }
@@ -1531,7 +1531,7 @@ namespace CS_Generate_window_frame_Net_m054
                 if (beam_info == null)
                 {
                     // When no settings are supplied, the first component row is used.
-                    _check_beam_info = _main_form.Components[0];
+                    _check_beam_info = _frame_generator.Components[0];
                 }
                 //
                 _part = new Beam();
@@ -1547,19 +1547,19 @@ namespace CS_Generate_window_frame_Net_m054
                 _part.PartNumber.StartNumber = _check_beam_info.StartNumber;
                 _part.Profile.ProfileString = _check_beam_info.Profile;
                 // Only 0, 1 and 2 map to a depth setting. Any other value keeps the Beam default.
-                if ( _main_form.Position1 == 0 )
+                if ( _frame_generator.Position1 == 0 )
                 {
                     _part.Position.Depth = Position.DepthEnum.MIDDLE;
                 }
-                else if (_main_form.Position1 == 1)
+                else if (_frame_generator.Position1 == 1)
                 {
                     _part.Position.Depth = Position.DepthEnum.FRONT;
                 }
-                else if (_main_form.Position1 == 2)
+                else if (_frame_generator.Position1 == 2)
                 {
                     _part.Position.Depth = Position.DepthEnum.BEHIND;
                 }
-                _part.Position.DepthOffset = _main_form.Position2;
+                _part.Position.DepthOffset = _frame_generator.Position2;
                 _part.Position.Rotation = _check_beam_info.Rotation;
                 _part.Insert();
                 // The part must be inserted before a user property can be stored on it.
@@ -1581,7 +1581,7 @@ namespace CS_Generate_window_frame_Net_m054
         private void Sort_asm_global_()
         {
             List<String> _asm_guid_check = new List<String>();
-            foreach (var _global_info in _main_form.FrameMembers)
+            foreach (var _global_info in _frame_generator.FrameMembers)
             {
                 if ( _global_info.Beam == null )
                     continue;
@@ -1677,9 +1677,9 @@ namespace CS_Generate_window_frame_Net_m054
             }
 
             double _size = 0;
-            if (_main_form.HorizontalGrid[process_num, size_no].Beam != null)
+            if (_frame_generator.HorizontalGrid[process_num, size_no].Beam != null)
             {
-                _size = CSGeneratewindowframeNetm054Form.ProfileCatalog.GetLibraryProfileDimensions(_main_form.HorizontalGrid[process_num, size_no].Beam.Profile.ProfileString, _main_form.HorizontalGrid[process_num, size_no].Beam.Position.Rotation)[3];
+                _size = CSGeneratewindowframeNetm054Form.ProfileCatalog.GetLibraryProfileDimensions(_frame_generator.HorizontalGrid[process_num, size_no].Beam.Profile.ProfileString, _frame_generator.HorizontalGrid[process_num, size_no].Beam.Position.Rotation)[3];
             }
             else if (_flg)
             {
@@ -1687,9 +1687,9 @@ namespace CS_Generate_window_frame_Net_m054
                 // process_num 0 nothing is tried.
                 if (process_num - 1 > -1)
                 {
-                    if (_main_form.HorizontalGrid[process_num - 1, size_no].Beam != null)
+                    if (_frame_generator.HorizontalGrid[process_num - 1, size_no].Beam != null)
                     {
-                        _size = CSGeneratewindowframeNetm054Form.ProfileCatalog.GetLibraryProfileDimensions(_main_form.HorizontalGrid[process_num - 1, size_no].Beam.Profile.ProfileString, _main_form.HorizontalGrid[process_num - 1, size_no].Beam.Position.Rotation)[3];
+                        _size = CSGeneratewindowframeNetm054Form.ProfileCatalog.GetLibraryProfileDimensions(_frame_generator.HorizontalGrid[process_num - 1, size_no].Beam.Profile.ProfileString, _frame_generator.HorizontalGrid[process_num - 1, size_no].Beam.Position.Rotation)[3];
                     }
                 }
             }
@@ -1714,23 +1714,23 @@ namespace CS_Generate_window_frame_Net_m054
             int _check_libra_num = -1;
 
             //現在見ている部分に梁があるかどうか確認している
-            bool _libra_00_flg = _main_form.VerticalGrid[process_num, size_no].IsActive;
+            bool _libra_00_flg = _frame_generator.VerticalGrid[process_num, size_no].IsActive;
             // The width only counts when the column passes through the segment below or above this
             // row line.
             if (size_no - 1 > -1)
             {
-                _libra_00_flg |= _main_form.VerticalGrid[process_num, size_no - 1].IsActive;
+                _libra_00_flg |= _frame_generator.VerticalGrid[process_num, size_no - 1].IsActive;
             }
             //
             for (int loop15 = size_no; loop15 < 3; ++loop15)
             {
-                if (!_main_form.VerticalGrid[process_num, loop15].IsActive)
+                if (!_frame_generator.VerticalGrid[process_num, loop15].IsActive)
                     break;
                 //
                 if (_check_libra_num != -1)
                     break;
                 //
-                _check_libra_num = _main_form.VerticalGrid[process_num, loop15].Level;
+                _check_libra_num = _frame_generator.VerticalGrid[process_num, loop15].Level;
             }
             //
             if (_check_libra_num == -1 && _libra_00_flg)
@@ -1739,11 +1739,11 @@ namespace CS_Generate_window_frame_Net_m054
                 // that is not -1 wins, so the lowest one reached is kept.
                 for (int loop16 = 2; loop16 > size_no; --loop16)
                 {
-                    if (!_main_form.VerticalGrid[process_num, loop16].IsActive)
+                    if (!_frame_generator.VerticalGrid[process_num, loop16].IsActive)
                         break;
-                    if (_main_form.VerticalGrid[process_num, loop16].Level != -1)
+                    if (_frame_generator.VerticalGrid[process_num, loop16].Level != -1)
                     {
-                        _check_libra_num = _main_form.VerticalGrid[process_num, loop16].Level;
+                        _check_libra_num = _frame_generator.VerticalGrid[process_num, loop16].Level;
                     }
                 }
             }
@@ -1757,7 +1757,7 @@ namespace CS_Generate_window_frame_Net_m054
 
                 // The width comes from the planned component settings and not from an inserted
                 // Beam. This lets horizontals be trimmed before the verticals exist.
-                _size = CSGeneratewindowframeNetm054Form.ProfileCatalog.GetLibraryProfileDimensions(_main_form.Components[_check_libra_num].Profile, _main_form.Components[_check_libra_num].Rotation)[3];
+                _size = CSGeneratewindowframeNetm054Form.ProfileCatalog.GetLibraryProfileDimensions(_frame_generator.Components[_check_libra_num].Profile, _frame_generator.Components[_check_libra_num].Rotation)[3];
             }
 
             return _size;
@@ -1790,60 +1790,60 @@ namespace CS_Generate_window_frame_Net_m054
 
             // HorizontalGrid[c, r] is the horizontal piece from lattice column c to c+1 on row
             // line r. That gives c in 0..2 and r in 0..3.
-            _main_form.HorizontalGrid[0, 0].OffsetPoint = new Point(_p00);
-            _main_form.HorizontalGrid[0, 0].BasePoint = new Point(_p10);
-            _main_form.HorizontalGrid[1, 0].OffsetPoint = new Point(_p10);
-            _main_form.HorizontalGrid[1, 0].BasePoint = new Point(_p20);
-            _main_form.HorizontalGrid[2, 0].OffsetPoint = new Point(_p20);
-            _main_form.HorizontalGrid[2, 0].BasePoint = new Point(_p30);
-            _main_form.HorizontalGrid[0, 1].OffsetPoint = new Point(_p01);
-            _main_form.HorizontalGrid[0, 1].BasePoint = new Point(_p11);
-            _main_form.HorizontalGrid[1, 1].OffsetPoint = new Point(_p11);
-            _main_form.HorizontalGrid[1, 1].BasePoint = new Point(_p21);
-            _main_form.HorizontalGrid[2, 1].OffsetPoint = new Point(_p21);
-            _main_form.HorizontalGrid[2, 1].BasePoint = new Point(_p31);
-            _main_form.HorizontalGrid[0, 2].OffsetPoint = new Point(_p02);
-            _main_form.HorizontalGrid[0, 2].BasePoint = new Point(_p12);
-            _main_form.HorizontalGrid[1, 2].OffsetPoint = new Point(_p12);
-            _main_form.HorizontalGrid[1, 2].BasePoint = new Point(_p22);
-            _main_form.HorizontalGrid[2, 2].OffsetPoint = new Point(_p22);
-            _main_form.HorizontalGrid[2, 2].BasePoint = new Point(_p32);
-            _main_form.HorizontalGrid[0, 3].OffsetPoint = new Point(_p03);
-            _main_form.HorizontalGrid[0, 3].BasePoint = new Point(_p13);
-            _main_form.HorizontalGrid[1, 3].OffsetPoint = new Point(_p13);
-            _main_form.HorizontalGrid[1, 3].BasePoint = new Point(_p23);
-            _main_form.HorizontalGrid[2, 3].OffsetPoint = new Point(_p23);
-            _main_form.HorizontalGrid[2, 3].BasePoint = new Point(_p33);
+            _frame_generator.HorizontalGrid[0, 0].OffsetPoint = new Point(_p00);
+            _frame_generator.HorizontalGrid[0, 0].BasePoint = new Point(_p10);
+            _frame_generator.HorizontalGrid[1, 0].OffsetPoint = new Point(_p10);
+            _frame_generator.HorizontalGrid[1, 0].BasePoint = new Point(_p20);
+            _frame_generator.HorizontalGrid[2, 0].OffsetPoint = new Point(_p20);
+            _frame_generator.HorizontalGrid[2, 0].BasePoint = new Point(_p30);
+            _frame_generator.HorizontalGrid[0, 1].OffsetPoint = new Point(_p01);
+            _frame_generator.HorizontalGrid[0, 1].BasePoint = new Point(_p11);
+            _frame_generator.HorizontalGrid[1, 1].OffsetPoint = new Point(_p11);
+            _frame_generator.HorizontalGrid[1, 1].BasePoint = new Point(_p21);
+            _frame_generator.HorizontalGrid[2, 1].OffsetPoint = new Point(_p21);
+            _frame_generator.HorizontalGrid[2, 1].BasePoint = new Point(_p31);
+            _frame_generator.HorizontalGrid[0, 2].OffsetPoint = new Point(_p02);
+            _frame_generator.HorizontalGrid[0, 2].BasePoint = new Point(_p12);
+            _frame_generator.HorizontalGrid[1, 2].OffsetPoint = new Point(_p12);
+            _frame_generator.HorizontalGrid[1, 2].BasePoint = new Point(_p22);
+            _frame_generator.HorizontalGrid[2, 2].OffsetPoint = new Point(_p22);
+            _frame_generator.HorizontalGrid[2, 2].BasePoint = new Point(_p32);
+            _frame_generator.HorizontalGrid[0, 3].OffsetPoint = new Point(_p03);
+            _frame_generator.HorizontalGrid[0, 3].BasePoint = new Point(_p13);
+            _frame_generator.HorizontalGrid[1, 3].OffsetPoint = new Point(_p13);
+            _frame_generator.HorizontalGrid[1, 3].BasePoint = new Point(_p23);
+            _frame_generator.HorizontalGrid[2, 3].OffsetPoint = new Point(_p23);
+            _frame_generator.HorizontalGrid[2, 3].BasePoint = new Point(_p33);
 
             // VerticalGrid[c, r] is the vertical piece on column line c from row r to r+1. That
             // gives c in 0..3 and r in 0..2.
-            _main_form.VerticalGrid[0, 0].OffsetPoint = new Point(_p00);
-            _main_form.VerticalGrid[0, 0].BasePoint = new Point(_p01);
-            _main_form.VerticalGrid[0, 1].OffsetPoint = new Point(_p01);
-            _main_form.VerticalGrid[0, 1].BasePoint = new Point(_p02);
-            _main_form.VerticalGrid[0, 2].OffsetPoint = new Point(_p02);
-            _main_form.VerticalGrid[0, 2].BasePoint = new Point(_p03);
-            _main_form.VerticalGrid[1, 0].OffsetPoint = new Point(_p10);
-            _main_form.VerticalGrid[1, 0].BasePoint = new Point(_p11);
-            _main_form.VerticalGrid[1, 1].OffsetPoint = new Point(_p11);
-            _main_form.VerticalGrid[1, 1].BasePoint = new Point(_p12);
-            _main_form.VerticalGrid[1, 2].OffsetPoint = new Point(_p12);
-            _main_form.VerticalGrid[1, 2].BasePoint = new Point(_p13);
-            _main_form.VerticalGrid[2, 0].OffsetPoint = new Point(_p20);
-            _main_form.VerticalGrid[2, 0].BasePoint = new Point(_p21);
-            _main_form.VerticalGrid[2, 1].OffsetPoint = new Point(_p21);
-            _main_form.VerticalGrid[2, 1].BasePoint = new Point(_p22);
-            _main_form.VerticalGrid[2, 2].OffsetPoint = new Point(_p22);
-            _main_form.VerticalGrid[2, 2].BasePoint = new Point(_p23);
-            _main_form.VerticalGrid[3, 0].OffsetPoint = new Point(_p30);
-            _main_form.VerticalGrid[3, 0].BasePoint = new Point(_p31);
-            _main_form.VerticalGrid[3, 1].OffsetPoint = new Point(_p31);
-            _main_form.VerticalGrid[3, 1].BasePoint = new Point(_p32);
-            _main_form.VerticalGrid[3, 2].OffsetPoint = new Point(_p32);
-            _main_form.VerticalGrid[3, 2].BasePoint = new Point(_p33);
+            _frame_generator.VerticalGrid[0, 0].OffsetPoint = new Point(_p00);
+            _frame_generator.VerticalGrid[0, 0].BasePoint = new Point(_p01);
+            _frame_generator.VerticalGrid[0, 1].OffsetPoint = new Point(_p01);
+            _frame_generator.VerticalGrid[0, 1].BasePoint = new Point(_p02);
+            _frame_generator.VerticalGrid[0, 2].OffsetPoint = new Point(_p02);
+            _frame_generator.VerticalGrid[0, 2].BasePoint = new Point(_p03);
+            _frame_generator.VerticalGrid[1, 0].OffsetPoint = new Point(_p10);
+            _frame_generator.VerticalGrid[1, 0].BasePoint = new Point(_p11);
+            _frame_generator.VerticalGrid[1, 1].OffsetPoint = new Point(_p11);
+            _frame_generator.VerticalGrid[1, 1].BasePoint = new Point(_p12);
+            _frame_generator.VerticalGrid[1, 2].OffsetPoint = new Point(_p12);
+            _frame_generator.VerticalGrid[1, 2].BasePoint = new Point(_p13);
+            _frame_generator.VerticalGrid[2, 0].OffsetPoint = new Point(_p20);
+            _frame_generator.VerticalGrid[2, 0].BasePoint = new Point(_p21);
+            _frame_generator.VerticalGrid[2, 1].OffsetPoint = new Point(_p21);
+            _frame_generator.VerticalGrid[2, 1].BasePoint = new Point(_p22);
+            _frame_generator.VerticalGrid[2, 2].OffsetPoint = new Point(_p22);
+            _frame_generator.VerticalGrid[2, 2].BasePoint = new Point(_p23);
+            _frame_generator.VerticalGrid[3, 0].OffsetPoint = new Point(_p30);
+            _frame_generator.VerticalGrid[3, 0].BasePoint = new Point(_p31);
+            _frame_generator.VerticalGrid[3, 1].OffsetPoint = new Point(_p31);
+            _frame_generator.VerticalGrid[3, 1].BasePoint = new Point(_p32);
+            _frame_generator.VerticalGrid[3, 2].OffsetPoint = new Point(_p32);
+            _frame_generator.VerticalGrid[3, 2].BasePoint = new Point(_p33);
             //
             List<LineSegment> _line_segment_check = new List<LineSegment>();
-            foreach (var _no_libra_info in _main_form.FrameMembers)
+            foreach (var _no_libra_info in _frame_generator.FrameMembers)
             {
                 if (_no_libra_info.IsActive)
                 {
@@ -1882,7 +1882,7 @@ namespace CS_Generate_window_frame_Net_m054
                     Point _point_1 = _polygon.Points[_loop13] as Point;
                     Point _point_2 = _polygon.Points[_loop_temporary] as Point;
                     //
-                    foreach (var _no_libra_info in _main_form.FrameMembers)
+                    foreach (var _no_libra_info in _frame_generator.FrameMembers)
                     {
                         // A grid segment matches a polygon edge that runs OffsetPoint ->
                         // BasePoint.

@@ -45,7 +45,7 @@ internal static class Frame
         Points(new Point(0, 0, 0), new Point(2000, 0, 0), new Point(0, 0, 1500));
 
     public static FrameGenerator Generator(CSGeneratewindowframeNetm054Plugin plugin) =>
-        (FrameGenerator)typeof(CSGeneratewindowframeNetm054Plugin).GetField("_main_form", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(plugin);
+        (FrameGenerator)typeof(CSGeneratewindowframeNetm054Plugin).GetField("_frame_generator", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(plugin);
 
     private static void Call(object plugin, string method) =>
         typeof(CSGeneratewindowframeNetm054Plugin).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(plugin, null);
