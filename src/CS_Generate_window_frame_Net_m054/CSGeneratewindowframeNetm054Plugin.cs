@@ -269,8 +269,8 @@ namespace CS_Generate_window_frame_Net_m054
         private void Create_assembly_()
         {
             //
-            int _global_columns = 0;
             int _columns = 0;
+            int _rows = 0;
             // The highest active member Index per group gives the number of column lines and row
             // lines in use. These counts steer the half or full trims and the top row and last
             // column tests.
@@ -287,42 +287,42 @@ namespace CS_Generate_window_frame_Net_m054
                     case 4:
                     case 7:
                     case 10:
-                        _global_columns = Math.Max( _global_columns , 1);
+                        _columns = Math.Max( _columns , 1);
                         break;
                     //3つある可能性
                     case 2:
                     case 5:
                     case 8:
                     case 11:
-                        _global_columns = Math.Max(_global_columns, 2);
+                        _columns = Math.Max(_columns, 2);
                         break;
                     //2つある可能性
                     case 3:
                     case 6:
                     case 9:
                     case 12:
-                        _global_columns = Math.Max(_global_columns, 3);
+                        _columns = Math.Max(_columns, 3);
                         break;
                     //
                     case 13:
                     case 14:
                     case 15:
                     case 16:
-                        _columns = Math.Max(_columns , 1);
+                        _rows = Math.Max(_rows , 1);
                         break;
                     //
                     case 17:
                     case 18:
                     case 19:
                     case 20:
-                        _columns = Math.Max(_columns, 2);
+                        _rows = Math.Max(_rows, 2);
                         break;
                     //
                     case 21:
                     case 22:
                     case 23:
                     case 24:
-                        _columns = Math.Max(_columns, 3);
+                        _rows = Math.Max(_rows, 3);
                         break;
                     default:
                         break;
@@ -333,32 +333,32 @@ namespace CS_Generate_window_frame_Net_m054
                     case 4:
                     case 5:
                     case 6:
-                        _columns = Math.Max(_columns, 1);
+                        _rows = Math.Max(_rows, 1);
                         break;
                     case 7:
                     case 8:
                     case 9:
-                        _columns = Math.Max(_columns, 2);
+                        _rows = Math.Max(_rows, 2);
                         break;
                     case 10:
                     case 11:
                     case 12:
-                        _columns = Math.Max(_columns, 3);
+                        _rows = Math.Max(_rows, 3);
                         break;
                     case 14:
                     case 18:
                     case 22:
-                        _global_columns = Math.Max(_global_columns, 1);
+                        _columns = Math.Max(_columns, 1);
                         break;
                     case 15:
                     case 19:
                     case 23:
-                        _global_columns = Math.Max(_global_columns, 2);
+                        _columns = Math.Max(_columns, 2);
                         break;
                     case 16:
                     case 20:
                     case 24:
-                        _global_columns = Math.Max(_global_columns, 3);
+                        _columns = Math.Max(_columns, 3);
                         break;
                     default:
                         break;
@@ -368,14 +368,14 @@ namespace CS_Generate_window_frame_Net_m054
             // profile from the Level of its first segment.
             Set_level_();
             //
-            Create_asm_global_(_columns, _global_columns, 0);
-            Create_asm_global_(_columns, _global_columns, 1);
-            Create_asm_global_(_columns, _global_columns, 2);
-            Create_asm_global_(_columns, _global_columns, 3);
-            Create_asm_(_columns , _global_columns, 0);
-            Create_asm_(_columns, _global_columns, 1);
-            Create_asm_(_columns, _global_columns, 2);
-            Create_asm_(_columns, _global_columns, 3);
+            Create_asm_global_(_rows, _columns, 0);
+            Create_asm_global_(_rows, _columns, 1);
+            Create_asm_global_(_rows, _columns, 2);
+            Create_asm_global_(_rows, _columns, 3);
+            Create_asm_(_rows , _columns, 0);
+            Create_asm_(_rows, _columns, 1);
+            Create_asm_(_rows, _columns, 2);
+            Create_asm_(_rows, _columns, 3);
             //
             //アセンブリ作成
             //すでに作成済みであれば、そこへ加える感じ
@@ -448,7 +448,7 @@ namespace CS_Generate_window_frame_Net_m054
         /// <summary>
         /// 横方向の部材を作成
         /// </summary>
-        private void Create_asm_global_(int columns, int global_columns, int size_no)
+        private void Create_asm_global_(int rows, int columns, int size_no)
         {
             // The Beam links on this row are cleared before rebuilding. Otherwise a link left from
             // an earlier pass would be read as an existing member by _sub_get_local_tr_y_.
@@ -580,7 +580,7 @@ namespace CS_Generate_window_frame_Net_m054
                         // Trimming against the verticals is done only on inner rows that are not
                         // the top row. It uses the widths of the columns that cross this row from
                         // the cells both below and above.
-                        if (size_no != columns)
+                        if (size_no != rows)
                         {
                             if (_frame_generator.VerticalGrid[3, size_no - 1].IsActive && _frame_generator.VerticalGrid[3, size_no].IsActive)
                             {
@@ -594,7 +594,7 @@ namespace CS_Generate_window_frame_Net_m054
                             {
                                 //第3部材から考えて本数が多すぎる時
 
-                                if (global_columns > 2)
+                                if (columns > 2)
                                 {
                                     _point_1.X += _sub_get_local_tr_x_(2, size_no) / 2.0;
                                 }
@@ -617,16 +617,16 @@ namespace CS_Generate_window_frame_Net_m054
                     {
                         if (_frame_generator.VerticalGrid[2, size_no].IsActive)
                         {
-                            if (global_columns > 2)
+                            if (columns > 2)
                             {
                                 _point_1.X -= _sub_get_local_tr_x_(2, size_no) / 2.0;
                             }
                         }
                     }
-                    else if (size_no == columns)
+                    else if (size_no == rows)
                     {
                         //第2本数が多すぎる時
-                        if (_frame_generator.VerticalGrid[2, size_no - 1].IsActive && global_columns > 2)
+                        if (_frame_generator.VerticalGrid[2, size_no - 1].IsActive && columns > 2)
                         {
                             _point_1.X -= _sub_get_local_tr_x_(2, size_no - 1) / 2.0;
                         }
@@ -642,12 +642,12 @@ namespace CS_Generate_window_frame_Net_m054
 
                     if (size_no == 1 || size_no == 2)
                     {
-                        if (size_no != columns)
+                        if (size_no != rows)
                         {
                             if (_frame_generator.VerticalGrid[1, size_no - 1].IsActive && _frame_generator.VerticalGrid[1, size_no].IsActive)
                             {
                                 //第2から考えて本数が多すぎる時
-                                if (global_columns > 1)
+                                if (columns > 1)
                                 {
                                     _point_1.X += _sub_get_local_tr_x_(1, size_no) / 2.0;
                                 }
@@ -664,7 +664,7 @@ namespace CS_Generate_window_frame_Net_m054
                             if (_frame_generator.VerticalGrid[2, size_no - 1].IsActive && _frame_generator.VerticalGrid[2, size_no].IsActive)
                             {
                                 //第3から考えて本数が多すぎる時
-                                if (global_columns > 2)
+                                if (columns > 2)
                                 {
                                     _point_2.X -= _sub_get_local_tr_x_(2, size_no) / 2.0;
                                 }
@@ -676,7 +676,7 @@ namespace CS_Generate_window_frame_Net_m054
                             else
                             {
                                 //第3から考えて本数が多すぎる時
-                                if (global_columns > 2)
+                                if (columns > 2)
                                 {
                                     _point_2.X += _sub_get_local_tr_x_(2, size_no) / 2.0;
                                 }
@@ -691,7 +691,7 @@ namespace CS_Generate_window_frame_Net_m054
                         if (_frame_generator.VerticalGrid[1, size_no].IsActive)
                         {
                             //第2から考えて本数が多すぎる時
-                            if (global_columns > 1)
+                            if (columns > 1)
                             {
                                 _point_1.X -= _sub_get_local_tr_x_(1, size_no) / 2.0;
                             }
@@ -700,19 +700,19 @@ namespace CS_Generate_window_frame_Net_m054
                         if (_frame_generator.VerticalGrid[2, size_no].IsActive)
                         {
                             //第3から考えて本数が多すぎる時
-                            if (global_columns > 2)
+                            if (columns > 2)
                             {
                                 _point_2.X +=  _sub_get_local_tr_x_(2, size_no) / 2.0;
                             }
                         }
 
                     }
-                    else if (size_no == columns)
+                    else if (size_no == rows)
                     {
                         //第2から考えて本数が多すぎる時
                         if (_frame_generator.VerticalGrid[1, size_no - 1].IsActive)
                         {
-                            if ( global_columns > 1 )
+                            if ( columns > 1 )
                             {
                                 _point_1.X -= _sub_get_local_tr_x_(1, size_no - 1) / 2.0;
                             }
@@ -720,7 +720,7 @@ namespace CS_Generate_window_frame_Net_m054
                         //第3から考えて本数が多すぎる時
                         if (_frame_generator.VerticalGrid[2, size_no - 1].IsActive)
                         {
-                            if ( global_columns > 2)
+                            if ( columns > 2)
                             {
                                 _point_2.X += _sub_get_local_tr_x_(2, size_no - 1) / 2.0;
                             }
@@ -740,7 +740,7 @@ namespace CS_Generate_window_frame_Net_m054
                     //
                     if (size_no == 1 || size_no == 2)
                     {
-                        if (size_no != columns)
+                        if (size_no != rows)
                         {
                             if (_frame_generator.VerticalGrid[3, size_no - 1].IsActive && _frame_generator.VerticalGrid[3, size_no].IsActive)
                             {
@@ -750,7 +750,7 @@ namespace CS_Generate_window_frame_Net_m054
                             if (_frame_generator.VerticalGrid[1, size_no - 1].IsActive && _frame_generator.VerticalGrid[1, size_no].IsActive)
                             {
                                 //第2から考えて本数が多すぎる時
-                                if (global_columns > 1)
+                                if (columns > 1)
                                 {
                                     _point_1.X += _sub_get_local_tr_x_(1, size_no) / 2.0;
                                 }
@@ -772,16 +772,16 @@ namespace CS_Generate_window_frame_Net_m054
                         if (_frame_generator.VerticalGrid[1, size_no].IsActive)
                         {
                             //第2から考えて本数が多すぎる時
-                            if (global_columns > 1)
+                            if (columns > 1)
                             {
                                 _point_1.X -= _sub_get_local_tr_x_(1, size_no) / 2.0;
                             }
                         }
                     }
-                    else if (size_no == columns)
+                    else if (size_no == rows)
                     {
                         //第2から考えて本数が多すぎる時
-                        if (_frame_generator.VerticalGrid[1, size_no - 1].IsActive && global_columns > 1)
+                        if (_frame_generator.VerticalGrid[1, size_no - 1].IsActive && columns > 1)
                         {
                             _point_1.X -= _sub_get_local_tr_x_(1, size_no - 1) / 2.0;
                         }
@@ -794,7 +794,7 @@ namespace CS_Generate_window_frame_Net_m054
                     _check_list.Add(_frame_generator.HorizontalGrid[0, size_no]);
                     if (size_no == 1 || size_no == 2)
                     {
-                        if (size_no != columns)
+                        if (size_no != rows)
                         {
                             if (_frame_generator.VerticalGrid[0, size_no - 1].IsActive && _frame_generator.VerticalGrid[0, size_no].IsActive)
                             {
@@ -806,7 +806,7 @@ namespace CS_Generate_window_frame_Net_m054
                             if (_frame_generator.VerticalGrid[1, size_no - 1].IsActive && _frame_generator.VerticalGrid[1, size_no].IsActive)
                             {
                                 //第2から考えて本数が多すぎる時
-                                if (global_columns > 1)
+                                if (columns > 1)
                                 {
                                     _point_2.X -= _sub_get_local_tr_x_(1, size_no) / 2.0;
                                 }
@@ -818,7 +818,7 @@ namespace CS_Generate_window_frame_Net_m054
                             else
                             {
                                 //第２から考えて本数が多すぎる時
-                                if ( global_columns > 1 )
+                                if ( columns > 1 )
                                 {
                                     _point_2.X += _sub_get_local_tr_x_(1, size_no) / 2.0;
                                 }
@@ -832,16 +832,16 @@ namespace CS_Generate_window_frame_Net_m054
                         if (_frame_generator.VerticalGrid[1, size_no].IsActive)
                         {
                             //第2本数から考えて多すぎる時
-                            if (global_columns > 1)
+                            if (columns > 1)
                             {
                                 _point_2.X += _sub_get_local_tr_x_(1, size_no) / 2.0;
                             }
                         }
                     }
-                    else if (size_no == columns)
+                    else if (size_no == rows)
                     {
                         //第2本数から考えて多すぎる時
-                        if (_frame_generator.VerticalGrid[1, size_no - 1].IsActive && global_columns > 1)
+                        if (_frame_generator.VerticalGrid[1, size_no - 1].IsActive && columns > 1)
                         {
                             _point_2.X += _sub_get_local_tr_x_(1, size_no - 1) / 2.0;
                         }
@@ -856,7 +856,7 @@ namespace CS_Generate_window_frame_Net_m054
                     _check_list.Add(_frame_generator.HorizontalGrid[1, size_no]);
                     if (size_no == 1 || size_no == 2)
                     {
-                        if (size_no != columns)
+                        if (size_no != rows)
                         {
                             if (_frame_generator.VerticalGrid[0, size_no - 1].IsActive && _frame_generator.VerticalGrid[0, size_no].IsActive)
                             {
@@ -866,7 +866,7 @@ namespace CS_Generate_window_frame_Net_m054
                             if (_frame_generator.VerticalGrid[2, size_no - 1].IsActive && _frame_generator.VerticalGrid[2, size_no].IsActive)
                             {
                                 //第3から考えて本数が多すぎる時
-                                if (global_columns > 2)
+                                if (columns > 2)
                                 {
                                     _point_2.X -= _sub_get_local_tr_x_(2, size_no) / 2.0;
                                 }
@@ -878,7 +878,7 @@ namespace CS_Generate_window_frame_Net_m054
                             else
                             {
                                 //第3から考えて本数が多すぎる時
-                                if (global_columns > 2)
+                                if (columns > 2)
                                 {
                                     _point_2.X += _sub_get_local_tr_x_(2, size_no) / 2.0;
                                 }
@@ -892,16 +892,16 @@ namespace CS_Generate_window_frame_Net_m054
                         if (_frame_generator.VerticalGrid[2, size_no].IsActive)
                         {
                             //第3本数が多すぎる時
-                            if (global_columns > 2)
+                            if (columns > 2)
                             {
                                 _point_2.X += _sub_get_local_tr_x_(2, size_no) / 2.0;
                             }
                         }
                     }
-                    else if (size_no == columns)
+                    else if (size_no == rows)
                     {
                         //第3本数が多すぎる時
-                        if (_frame_generator.VerticalGrid[2, size_no - 1].IsActive && global_columns > 2)
+                        if (_frame_generator.VerticalGrid[2, size_no - 1].IsActive && columns > 2)
                         {
                             _point_2.X += _sub_get_local_tr_x_(2, size_no - 1) / 2.0;
                         }
@@ -917,7 +917,7 @@ namespace CS_Generate_window_frame_Net_m054
                     _check_list.Add(_frame_generator.HorizontalGrid[2, size_no]);
                     if (size_no == 1 || size_no == 2)
                     {
-                        if (size_no != columns)
+                        if (size_no != rows)
                         {
                             if (_frame_generator.VerticalGrid[0, size_no - 1].IsActive && _frame_generator.VerticalGrid[0, size_no].IsActive)
                             {
@@ -943,7 +943,7 @@ namespace CS_Generate_window_frame_Net_m054
                     _point_1.Y += _check_list_size[3] / 2.0;
                     _point_2.Y += _check_list_size[3] / 2.0;
                 }
-                else if (size_no == columns)
+                else if (size_no == rows)
                 {
                     List<double> _check_list_size = CSGeneratewindowframeNetm054Form.ProfileCatalog.GetLibraryProfileDimensions(_beam_info.Profile, _beam_info.Rotation);
                     //
@@ -962,7 +962,7 @@ namespace CS_Generate_window_frame_Net_m054
         /// <summary>
         /// 縦方向の部材を作成
         /// </summary>
-        private void Create_asm_( int columns, int global_columns, int size_no )
+        private void Create_asm_( int rows, int columns, int size_no )
         {
             // The Beam links on this column line are cleared before rebuilding. Otherwise
             // _sub_get_local_tr_x_ and the assembly pass would see stale members.
@@ -1127,7 +1127,7 @@ namespace CS_Generate_window_frame_Net_m054
                             // When three or more row lines are in use, the middle horizontal is
                             // centred and only half its depth is removed. Otherwise the full depth
                             // is removed.
-                            if (columns > 2)
+                            if (rows > 2)
                             {
                                 _point_2.Y -= _sub_get_local_tr_y_(size_no, 2) / 2.0;
                             }
@@ -1146,7 +1146,7 @@ namespace CS_Generate_window_frame_Net_m054
                         // On column line 0 the end is trimmed even when no row 2 horizontal is
                         // active. In that case _sub_get_local_tr_y_ returns 0 if it finds no
                         // member.
-                        if (columns > 2)
+                        if (rows > 2)
                         {
                             _point_2.Y -= _sub_get_local_tr_y_(size_no, 2) / 2.0;
                         }
@@ -1201,7 +1201,7 @@ namespace CS_Generate_window_frame_Net_m054
                         }
                         if (_frame_generator.HorizontalGrid[size_no - 1, 1].IsActive || (size_no != 3 && _frame_generator.HorizontalGrid[size_no, 1].IsActive))
                         {
-                            if (columns > 1)
+                            if (rows > 1)
                             {
                                 _point_2.Y -= _sub_get_local_tr_y_(size_no, 1) / 2.0;
                             }
@@ -1220,7 +1220,7 @@ namespace CS_Generate_window_frame_Net_m054
                         }
                         if (_frame_generator.HorizontalGrid[size_no, 1].IsActive)
                         {
-                            if (columns > 1)
+                            if (rows > 1)
                             {
                                 _point_2.Y -= _sub_get_local_tr_y_(size_no, 1) / 2.0;
                             }
@@ -1244,7 +1244,7 @@ namespace CS_Generate_window_frame_Net_m054
                         }
                         if (_frame_generator.HorizontalGrid[size_no - 1, 2].IsActive || (size_no != 3 && _frame_generator.HorizontalGrid[size_no, 2].IsActive))
                         {
-                            if (columns > 2)
+                            if (rows > 2)
                             {
                                 _point_2.Y -= _sub_get_local_tr_y_(size_no, 2) / 2.0;
                             }
@@ -1262,7 +1262,7 @@ namespace CS_Generate_window_frame_Net_m054
                         }
                         if (_frame_generator.HorizontalGrid[size_no, 2].IsActive)
                         {
-                            if (columns > 2)
+                            if (rows > 2)
                             {
                                 _point_2.Y -= _sub_get_local_tr_y_(size_no, 2) / 2.0;
                             }
@@ -1312,7 +1312,7 @@ namespace CS_Generate_window_frame_Net_m054
                     _point_1.X += _check_list_size[3] / 2.0;
                     _point_2.X += _check_list_size[3] / 2.0;
                 }
-                else if (size_no == global_columns)
+                else if (size_no == columns)
                 {
                     List<double> _check_list_size = CSGeneratewindowframeNetm054Form.ProfileCatalog.GetLibraryProfileDimensions(_beam_info.Profile, _beam_info.Rotation);
                     //
